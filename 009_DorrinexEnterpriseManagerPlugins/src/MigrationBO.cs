@@ -352,8 +352,8 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 logFileType |= LogfileType.Mail;
             }
 
-            ErrorInfo logInfo;
-            _fileWriter = Application.Instance.LogfileProvider.CreateNewLogfileWriter(MigrationBO.LogFolderName, logFileType, out logInfo, LogfileContentType.WithTimestamp);
+            ErrorInfo logInfo = null;
+            _fileWriter = Application.Instance.LogfileProvider.CreateNewLogfileWriter(MigrationBO.LogFolderName, logFileType, ref logInfo, LogfileContentType.WithTimestamp);
 
             _stopwatch = new Stopwatch();
 
@@ -1947,10 +1947,10 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 logFileType |= LogfileType.Mail;
             }
 
-            ErrorInfo logInfo;
+            ErrorInfo logInfo = null;
             // Each run writes to a new log. A log creation problem is recorded as a continuable
             // error instead of being shown in a dialog as in the constructor.
-            _fileWriter = Application.Instance.LogfileProvider.CreateNewLogfileWriter(MigrationBO.LogFolderName, logFileType, out logInfo, LogfileContentType.WithTimestamp);
+            _fileWriter = Application.Instance.LogfileProvider.CreateNewLogfileWriter(MigrationBO.LogFolderName, logFileType, ref logInfo, LogfileContentType.WithTimestamp);
             if (logInfo != null)
             {
                 ErrorMessages.Add(new ErrorMessage(ErrorMessage.ErrorPhase.Copy, ErrorMessage.ErrorType.EmtError, "", logInfo.Message, true));
