@@ -1,56 +1,199 @@
-// Stand-in for DevExpress WinForms editors and containers (outside code, not available here):
-// only the members this product calls, written from its calls.
+// Stand-in for DevExpress WinForms forms and containers (DevExpress.XtraEditors; outside code, not
+// available here): only the members this product calls. Each derives from the nearest Windows
+// Forms control.
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
+    public enum LabelAutoSizeMode
+    {
+        Default,
+        Horizontal,
+        Vertical
+    }
+
+    public class FormIconOptions
+    {
+        private readonly Form _form;
+
+        internal FormIconOptions(Form form)
+        {
+            _form = form;
+        }
+
+        public bool ShowIcon
+        {
+            get { return _form.ShowIcon; }
+            set { _form.ShowIcon = value; }
+        }
+    }
+
     public class XtraForm : Form
     {
+        public XtraForm()
+        {
+            IconOptions = new FormIconOptions(this);
+        }
+
+        public FormIconOptions IconOptions { get; }
     }
 
     public class XtraUserControl : UserControl
     {
     }
 
-    public class PanelControl : Panel
+    public class XtraScrollableControl : ScrollableControl
     {
+        public XtraScrollableControl()
+        {
+            AutoScroll = true;
+        }
     }
 
-    public class GroupControl : PanelControl
+    public class PanelControl : Panel, ISupportInitialize
     {
+        private BorderStyles _borderStyle;
+
+        public PanelControl()
+        {
+            base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+        }
+
+        public new BorderStyles BorderStyle
+        {
+            get { return _borderStyle; }
+            set
+            {
+                _borderStyle = value;
+                base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
     }
 
+    /// <summary>A framed panel with its Text as caption.</summary>
+    public class GroupControl : GroupBox, ISupportInitialize
+    {
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+    }
+
+    public class SplitContainerControl : SplitContainer, ISupportInitialize
+    {
+        private int _splitterPosition;
+
+        /// <summary>Width of the first panel; kept and applied as far as the control's size allows.</summary>
+        public int SplitterPosition
+        {
+            get { return _splitterPosition; }
+            set { _splitterPosition = value; ApplySplitterPosition(); }
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            ApplySplitterPosition();
+        }
+
+        private void ApplySplitterPosition()
+        {
+            int max = Width - SplitterWidth - Panel2MinSize;
+            if (_splitterPosition > 0 && max > Panel1MinSize)
+            {
+                SplitterDistance = Math.Max(Panel1MinSize, Math.Min(_splitterPosition, max));
+            }
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+    }
+
+    /// <summary>A label shown with its Appearance; Vertical auto size wraps the text to the width and fits the height.</summary>
     public class LabelControl : Label
     {
+        private LabelAutoSizeMode _autoSizeMode;
+
+        public LabelControl()
+        {
+            AutoSize = true;
+            Appearance = new AppearanceObject();
+            Appearance.Changed += (s, e) => ApplyAppearance();
+        }
+
+        public AppearanceObject Appearance { get; }
+
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get { return _autoSizeMode; }
+            set
+            {
+                _autoSizeMode = value;
+                AutoSize = value != LabelAutoSizeMode.Vertical;
+                FitHeight();
+            }
+        }
+
+        private void ApplyAppearance()
+        {
+            Font = Appearance.Font;
+            if (Appearance.ForeColor != Color.Empty) ForeColor = Appearance.ForeColor;
+            if (Appearance.TextOptions.HAlignment == HorzAlignment.Center) TextAlign = ContentAlignment.TopCenter;
+            if (Appearance.TextOptions.Trimming == Trimming.EllipsisCharacter) AutoEllipsis = true;
+            FitHeight();
+        }
+
+        private void FitHeight()
+        {
+            if (_autoSizeMode == LabelAutoSizeMode.Vertical && Width > 0)
+            {
+                Height = TextRenderer.MeasureText(Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak).Height;
+            }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            FitHeight();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            FitHeight();
+        }
+    }
+
+    public class SimpleButtonImageOptions
+    {
+        public int ImageIndex { get; set; } = -1;
+
+        public object ImageList { get; set; }
     }
 
     public class SimpleButton : Button
     {
-    }
-
-    /// <summary>Base of the editors: a text box that shows ErrorText through an ErrorProvider.</summary>
-    public class BaseEdit : TextBox
-    {
-        private ErrorProvider _errorProvider;
-        private string _errorText = "";
-
-        public string ErrorText
-        {
-            get { return _errorText; }
-            set
-            {
-                _errorText = value ?? "";
-                if (_errorProvider == null && _errorText.Length == 0) return;
-                if (_errorProvider == null) _errorProvider = new ErrorProvider();
-                _errorProvider.SetError(this, _errorText);
-            }
-        }
-    }
-
-    public class TextEdit : BaseEdit
-    {
+        public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
     }
 }
