@@ -18,6 +18,14 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
 
     public static string GetPrivateProfileString(string section, string key, string defaultValue, string fileName)
     {
+      return ReadValue(section, key, fileName) ?? defaultValue ?? "";
+    }
+
+    /// <summary>
+    /// Der Wert des Schlüssels oder null, wenn Datei, Abschnitt oder Schlüssel fehlen.
+    /// </summary>
+    static string ReadValue(string section, string key, string fileName)
+    {
       lock (_iniLock)
       {
         List<string> lines = ReadIniLines(fileName);
@@ -36,13 +44,13 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
             return value;
           }
         }
-        return defaultValue ?? "";
+        return null;
       }
     }
 
     public static int GetPrivateProfileInt(string section, string key, int defaultValue, string fileName)
     {
-      string value = GetPrivateProfileString(section, key, null, fileName);
+      string value = ReadValue(section, key, fileName);
       if (value == null)
       {
         return defaultValue;
