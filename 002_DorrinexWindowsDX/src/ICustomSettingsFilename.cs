@@ -1,4 +1,3 @@
-using Dorrinex.IO;
 
 namespace Dorrinex.Windows.DX
 {
