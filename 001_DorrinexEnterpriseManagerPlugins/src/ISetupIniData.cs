@@ -94,12 +94,11 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
                         {
                             uncDownload = UpdateServerDownloadDir;
                         }
-                        // The download folder is stored relative to the target when it lies
-                        // beneath it. Only the download path is upper-cased, so a target path
-                        // holding lowercase letters never matches and the absolute path is kept.
-                        if (uncDownload.ToUpper().StartsWith(copyTo))
+                        // The download folder is stored relative to the target's isetup.ini
+                        // folder when it lies beneath it.
+                        if (uncDownload.ToUpper().StartsWith(Path.GetDirectoryName(copyTo).ToUpper()))
                         {
-                            string downloadDir = uncDownload.ToLower().Replace(copyTo.ToLower(), "").Trim(new[] { '\\', '/' });
+                            string downloadDir = uncDownload.ToLower().Replace(Path.GetDirectoryName(copyTo).ToLower(), "").Trim(new[] { '\\', '/' });
                             if (downloadDir.Length > 0)
                             {
                                 uncDownload = downloadDir;
