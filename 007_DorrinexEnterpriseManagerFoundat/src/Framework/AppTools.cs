@@ -44,12 +44,18 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework
     }
 
     /// <summary>
-    /// Prüft durch Anlegen und Löschen einer Datei, ob in den Ordner geschrieben werden kann.
+    /// Prüft durch Anlegen und Löschen einer Datei, ob in den Ordner geschrieben werden kann; für einen noch nicht
+    /// vorhandenen Ordner zählt der nächste vorhandene übergeordnete Ordner (in dem er angelegt würde).
     /// </summary>
     public static bool IsDirectoryWritable(string path)
     {
       try
       {
+        while (!Directory.Exists(path))
+        {
+          path = Path.GetDirectoryName(path);
+          if (string.IsNullOrEmpty(path)) return false;
+        }
         string testFile = Path.Combine(path, Path.GetRandomFileName());
         using (File.Create(testFile, 1, FileOptions.DeleteOnClose))
         {
