@@ -202,6 +202,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
 
                 }
+                else return;
             }
             this.DialogResult = DialogResult.OK;
             this.Close();
