@@ -224,13 +224,14 @@ namespace Dorrinex.Windows.DX
                     type = EditorType.TextWithButton;
             }
             // The read-only rule runs after the combo fallback. Read-only always ends up as
-            // ReadOnlyDate for Date, and as Text for every other type, including DateTime,
+            // ReadOnlyDate for Date (and ReadOnlyDate), and as Text for every other type, including DateTime,
             // Password, TextWithButton and a Combo that had a list.
             if (readOnly)
             {
                 switch (type)
                 {
                     case EditorType.Date:
+                    case EditorType.ReadOnlyDate:
                         type = EditorType.ReadOnlyDate;
                         break;
                     default:
