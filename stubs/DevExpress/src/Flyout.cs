@@ -78,6 +78,7 @@ namespace DevExpress.Utils.Win
                 _popup = new Form
                 {
                     FormBorderStyle = FormBorderStyle.None,
+                    BackColor = SystemColors.Info,
                     ShowInTaskbar = false,
                     StartPosition = FormStartPosition.Manual
                 };
