@@ -134,6 +134,8 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Label
     {
         private LabelAutoSizeMode _autoSizeMode;
+        private string _toolTip;
+        private ToolTip _toolTipControl;
 
         public LabelControl()
         {
@@ -143,6 +145,18 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; }
+
+        /// <summary>Shown when the mouse rests on the label.</summary>
+        public string ToolTip
+        {
+            get { return _toolTip; }
+            set
+            {
+                _toolTip = value;
+                if (_toolTipControl == null) _toolTipControl = new ToolTip();
+                _toolTipControl.SetToolTip(this, value);
+            }
+        }
 
         public LabelAutoSizeMode AutoSizeMode
         {
@@ -182,6 +196,12 @@ namespace DevExpress.XtraEditors
         {
             base.OnSizeChanged(e);
             FitHeight();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) _toolTipControl?.Dispose();
+            base.Dispose(disposing);
         }
     }
 
