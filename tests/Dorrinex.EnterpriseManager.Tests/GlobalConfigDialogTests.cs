@@ -87,6 +87,8 @@ namespace Dorrinex.EnterpriseManager.Tests
         Assert.Contains("Diese E-Mail wurde automatisch erzeugt", Assert.Single(server.Mails()));
         form.Close();
       }
+      config.MailConfig.Enabled = false;
+      Application.Instance.ModeManager.ExtendedMode = false;
     }
   }
 }
