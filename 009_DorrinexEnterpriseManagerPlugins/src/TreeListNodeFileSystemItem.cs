@@ -98,8 +98,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         public static string GetRelativePath(string root, string fullName)
         {
             // The result is lowercase, and every match of the root is removed, not only a leading
-            // one.
-            return fullName.ToLower().Replace(root.ToLower(),"").TrimStart('/').TrimStart('\\');
+            // one. Both are compared with backslashes, the separator the blacklist and the other
+            // paths use, also where the system gives slashes.
+            return fullName.ToLower().Replace('/', '\\').Replace(root.ToLower().Replace('/', '\\'),"").TrimStart('/').TrimStart('\\');
         }
 
         protected static void SetChildSelectedState(TreeListNodeFileSystemItem parent, bool? selected)

@@ -1,0 +1,119 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using Dorrinex.EnterpriseManager.Foundation.Plugin;
+using Dorrinex.EnterpriseManager.Plugins.Datenumzug;
+using Xunit;
+using EmtApp = Dorrinex.EnterpriseManager.Foundation.Framework.Application;
+
+namespace Dorrinex.EnterpriseManager.Tests
+{
+    [Collection("Application")]
+    public class DatenumzugTests
+    {
+        private static string NewDir()
+        {
+            // lowercase: MigrationBO lowercases the target paths
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "umzug" + Guid.NewGuid().ToString("N").Substring(0, 10))).FullName;
+        }
+
+        private static string PathOf(string root, string relativePath)
+        {
+            return Path.Combine(root, relativePath.Replace('\\', Path.DirectorySeparatorChar));
+        }
+
+        private static void Write(string root, string relativePath, string text = "x")
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(PathOf(root, relativePath)));
+            File.WriteAllText(PathOf(root, relativePath), text);
+        }
+
+        /// <summary>An installation with the folders every installation has.</summary>
+        private static string NewInstallation()
+        {
+            string dir = NewDir();
+            foreach (var folder in new[] { "config", "vorlagen", "daten", "cms", "db", "listen", "rechnungen" })
+                Directory.CreateDirectory(Path.Combine(dir, folder));
+            return dir;
+        }
+
+        private static MigrationBO NewMigration(string source, string target, string logDir, params string[] selectedPaths)
+        {
+            EmtApp.Instance.SetCurrentConfiguration("DatenumzugTests", logDir, logDir);
+            var settings = new PluginSettings("DatenumzugTests" + Guid.NewGuid().ToString("N"));
+            if (selectedPaths.Length > 0)
+                settings.Add(new PluginSetting(PluginSettingType.List, MigrationBO.Setting_SelectedPaths, selectedPaths));
+            var bo = MigrationBO.GetNewInstance(source, target, ref settings);
+            bo.DatabaseSection = "StandardDb";
+            return bo;
+        }
+
+        [Fact]
+        public void MigrateAll_CopiesMandatoryAndSelected_SkipsBlacklisted_RedirectsDeviantPath_NumbersExisting_WritesLog()
+        {
+            string source = NewInstallation(), target = NewInstallation(), logDir = NewDir();
+            Write(source, "tomain.ini", "[ldb_StandardDb]\r\nDataPath=$(ZMISDATA)\\daten\r\nCMSPath=$(ZMISDATA)\\cms\r\n");
+            // the target keeps its CMS data elsewhere: the source's cms folder goes there
+            Directory.CreateDirectory(Path.Combine(target, "cmsneu"));
+            Write(target, "tomain.ini", "[ldb_StandardDb]\r\nCMSPath=" + Path.Combine(target, "cmsneu") + "\r\n");
+            Write(source, "config\\a.ini", "neu");
+            Write(target, "config\\a.ini", "alt");
+            Write(source, "config\\sub\\b.ini");
+            Write(source, "internet-assistent\\isetup.ini");
+            Write(source, "internet-assistent\\anderes.ini");
+            Write(source, "daten\\d.txt");
+            Write(source, "daten\\remotecontrol\\datasetscheduledata.xml");
+            Write(source, "cms\\c.txt");
+            Write(source, "extra\\e.txt");
+            Write(source, "andere\\o.txt");
+            Write(source, "dorrinex.exe.config", "<configuration><appSettings><add key=\"LmgUser\" value=\"anna\" /></appSettings></configuration>");
+            Write(target, "dorrinex.exe.config", "<configuration />");
+            Directory.CreateDirectory(Path.Combine(target, "daten", "lmq"));
+
+            var bo = NewMigration(source, target, logDir, "extra\\");
+            bo.StopDorrinexServices = true;
+            BackgroundWorker noWorker = null;
+            Assert.True(bo.Validate(ref noWorker), string.Join("; ", bo.ErrorMessages.Select(x => x.Message)));
+            Assert.True(bo.MigrateAll(false, ref noWorker), string.Join("; ", bo.ErrorMessages.Select(x => x.Name + ": " + x.Message)));
+
+            Assert.Equal("alt", File.ReadAllText(PathOf(target, "config\\a.ini")));
+            Assert.Equal("neu", File.ReadAllText(PathOf(target, "config\\a(1).ini")));
+            foreach (var copied in new[] { "config\\sub\\b.ini", "internet-assistent\\isetup.ini", "daten\\d.txt", "cmsneu\\c.txt", "extra\\e.txt" })
+                Assert.True(File.Exists(PathOf(target, copied)), copied);
+            foreach (var notCopied in new[] { "internet-assistent\\anderes.ini", "daten\\remotecontrol\\datasetscheduledata.xml", "cms\\c.txt", "andere\\o.txt" })
+                Assert.False(File.Exists(PathOf(target, notCopied)), notCopied);
+            // the OneClick login settings went from the source's dorrinex.exe.config into the target's
+            Assert.Contains("anna", File.ReadAllText(PathOf(target, "dorrinex.exe.config")));
+            string log = Directory.GetFiles(logDir, "Datenumzug_*.log", SearchOption.AllDirectories).Select(File.ReadAllText).Single(x => x.Contains("Start des Kopiervorgangs"));
+            Assert.Contains("Datei kopieren: ", log);
+            Assert.Contains("Portaldaten migriert.", log);
+            bo.Dispose();
+        }
+
+        [Fact]
+        public void Validate_ReportsMissingTomainIni_CompareTargetToSourceStand()
+        {
+            string source = NewInstallation(), target = NewInstallation(), logDir = NewDir();
+            Write(target, "tomain.ini", "[ldb_StandardDb]\r\n");
+            var bo = NewMigration(source, target, logDir);
+            BackgroundWorker noWorker = null;
+            Assert.False(bo.Validate(ref noWorker));
+            var error = bo.ErrorMessages.Single(x => x.Type == ErrorMessage.ErrorType.TomainIni);
+            Assert.Equal("StandardDb Quellsystem", error.Name);
+            Assert.StartsWith("Tomain.ini unter", error.Message);
+            Assert.False(error.CanContinue);
+
+            // SW-Stand: the first digit is the month, the rest the year; the year counts first
+            Assert.Equal(-2, bo.CompareTargetToSourceStand());
+            Write(source, "setup.ini", "[Master Setup]\r\nSW-Stand=Stand 325\r\n");
+            Assert.Equal(-2, bo.CompareTargetToSourceStand());
+            foreach (var stand in new[] { Tuple.Create("STAND 325", 0), Tuple.Create("Stand 425", 1), Tuple.Create("Stand 225", -1), Tuple.Create("Stand 924", -1), Tuple.Create("Stand 126", 1) })
+            {
+                Write(target, "setup.ini", "[Master Setup]\r\nSW-Stand=" + stand.Item1 + "\r\n");
+                Assert.Equal(stand.Item2, bo.CompareTargetToSourceStand());
+            }
+            bo.Dispose();
+        }
+    }
+}
