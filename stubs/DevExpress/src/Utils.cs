@@ -46,16 +46,6 @@ namespace DevExpress.Utils
         public FormatType FormatType { get; set; }
 
         public string FormatString { get; set; }
-
-        /// <summary>The text a value shows with this format.</summary>
-        public string GetDisplayText(object value)
-        {
-            if (value is IFormattable formattable && !string.IsNullOrEmpty(FormatString))
-            {
-                return formattable.ToString(FormatString, null);
-            }
-            return Convert.ToString(value);
-        }
     }
 
     public class AppearanceOptions
@@ -157,21 +147,21 @@ namespace DevExpress.Utils
     /// <summary>Drawing surface handed to custom draw events.</summary>
     public class GraphicsCache
     {
+        private readonly Graphics _graphics;
+
         public GraphicsCache(Graphics graphics)
         {
-            Graphics = graphics;
+            _graphics = graphics;
         }
-
-        public Graphics Graphics { get; }
 
         public void FillRectangle(Brush brush, Rectangle rect)
         {
-            Graphics.FillRectangle(brush, rect);
+            _graphics.FillRectangle(brush, rect);
         }
 
         public void DrawString(string text, Font font, Brush brush, Rectangle rect, StringFormat format)
         {
-            Graphics.DrawString(text, font, brush, rect, format);
+            _graphics.DrawString(text, font, brush, rect, format);
         }
     }
 
@@ -181,35 +171,11 @@ namespace DevExpress.Utils
     {
     }
 
-    /// <summary>Images of an ImageCollection; each named slot holds a blank placeholder.</summary>
+    /// <summary>Images of an ImageCollection. The stand-in's art is blank: names are taken, no image is kept.</summary>
     public class ImageCollectionImages
     {
-        private readonly List<Image> _images = new List<Image>();
-        private readonly List<string> _keys = new List<string>();
-
-        public int Count
-        {
-            get { return _images.Count; }
-        }
-
-        public Image this[int index]
-        {
-            get { return index >= 0 && index < _images.Count ? _images[index] : null; }
-        }
-
-        public Image this[string key]
-        {
-            get { return this[_keys.IndexOf(key)]; }
-        }
-
         public void SetKeyName(int index, string name)
         {
-            while (_images.Count <= index)
-            {
-                _images.Add(new Bitmap(16, 16));
-                _keys.Add(null);
-            }
-            _keys[index] = name;
         }
     }
 

@@ -90,7 +90,7 @@ namespace DevExpress.XtraEditors.Controls
             Value = value;
         }
 
-        public object Value { get; set; }
+        public object Value { get; }
     }
 
     public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);

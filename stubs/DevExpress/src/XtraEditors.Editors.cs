@@ -278,7 +278,7 @@ namespace DevExpress.XtraEditors
         {
         }
 
-        public void ShowPopup()
+        internal void ShowPopup()
         {
             if (Properties.ReadOnly || CellReadOnly || _dropDown != null) return;
             var content = CreatePopupControl();
@@ -294,7 +294,7 @@ namespace DevExpress.XtraEditors
             _dropDown.Show(this, new Point(0, Height));
         }
 
-        public void ClosePopup()
+        internal void ClosePopup()
         {
             _dropDown?.Close();
         }
@@ -353,13 +353,11 @@ namespace DevExpress.XtraEditors
         public int SelectedIndex
         {
             get { return Properties.Items.IndexOf(EditValue); }
-            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
         }
 
         public object SelectedItem
         {
             get { return SelectedIndex >= 0 ? Properties.Items[SelectedIndex] : null; }
-            set { EditValue = value; }
         }
 
         protected override IEnumerable<EditorButton> DefaultButtons

@@ -301,11 +301,6 @@ namespace DevExpress.XtraVerticalGrid.Rows
             get { return _rows.Count; }
         }
 
-        public BaseRow this[int index]
-        {
-            get { return _rows[index]; }
-        }
-
         public void Add(BaseRow row)
         {
             Insert(row, _rows.Count);
