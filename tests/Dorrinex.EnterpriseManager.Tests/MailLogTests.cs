@@ -81,8 +81,10 @@ namespace Dorrinex.EnterpriseManager.Tests
         Assert.Contains("Kopiervorgang abgeschlossen", File.ReadAllText(provider.SelectLogfiles("Datenumzug", LogfileContentType.WithTimestamp).Single().FullName));
 
         // an unreachable server is reported, not thrown
-        mail.Host = "127.0.0.2";
-        mail.Port = 1;
+        var closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        mail.Port = ((IPEndPoint)closed.LocalEndpoint).Port;
+        closed.Stop();
         writer.WriteLine("x");
         Assert.NotNull(writer.Save());
       }
