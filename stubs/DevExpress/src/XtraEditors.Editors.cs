@@ -353,6 +353,7 @@ namespace DevExpress.XtraEditors
         public int SelectedIndex
         {
             get { return Properties.Items.IndexOf(EditValue); }
+            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
         }
 
         public object SelectedItem
