@@ -265,7 +265,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
         {
             get
             {
-                return gaugeControl.ColorScheme.Color;
+                return _gaugeColor;
             }
             set
             {
@@ -331,6 +331,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
             Color = color;
             MaxValue = maxValue;
             CurrentValue = curValue;
+            SetMarkers(markers);
         }
         public void SetMarkers(List<uint> markers)
         {
@@ -359,6 +360,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
             {
                 MaxValue = MaxValue;
                 CurrentValue = CurrentValue;
+                Color = Color;
             }
         }
 
