@@ -18,6 +18,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraReports.UI;
     using Microsoft.Win32;
+    using Application = Dorrinex.EnterpriseManager.Foundation.Framework.Application;
 
     /// <summary>
     /// Shows one module's log as day sections (gridViewSections) with their entries

@@ -28,6 +28,12 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
             this.Text = "Protokolle";
             this.Size = new System.Drawing.Size(900, 600);
             this.StartPosition = FormStartPosition.CenterParent;
+            this.ShowInTaskbar = false;
+
+            // Ohne Plugin und Typ zeigt das Control die Protokolle aller Plugins.
+            UserControlLogfiles logfilesControl = new UserControlLogfiles(this.LogProgressChanged, logFolderName ?? "", contentType);
+            logfilesControl.Dock = DockStyle.Fill;
+            this.Controls.Add(logfilesControl);
         }
 
         private void LogProgressChanged(object sender, LogProgressArgs e)
