@@ -1,7 +1,7 @@
 // Stand-in for the DevExpress gauges (DevExpress.XtraGauges; outside code, not available here):
 // only the members this product calls, written from its calls. The gauge control keeps the values
 // of its gauges and shows them simply: a bar filled up to each scale's value with its markers as
-// lines, and the label texts below it, left to right by position.
+// lines, and the label texts below it, left to right by position, parted by a slash.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -33,12 +33,7 @@ namespace DevExpress.XtraGauges.Core.Base
     {
         public FactorF2D(float x, float y)
         {
-            X = x;
-            Y = y;
         }
-
-        public float X { get; }
-        public float Y { get; }
     }
 
     public struct Thickness
@@ -400,9 +395,14 @@ namespace DevExpress.XtraGauges.Win
                 var left = padding;
                 foreach (var label in gauge.Labels.OrderBy(l => l.Position.X).ThenBy(l => l.Position.Y))
                 {
+                    if (left > padding)
+                    {
+                        TextRenderer.DrawText(e.Graphics, "/", Font, new Point(left, top), ForeColor);
+                        left += TextRenderer.MeasureText("/", Font).Width;
+                    }
                     var text = label.Text ?? "";
                     TextRenderer.DrawText(e.Graphics, text, Font, new Point(left, top), label.AppearanceText.TextBrush?.Color ?? ForeColor);
-                    left += TextRenderer.MeasureText(text, Font).Width + 8;
+                    left += TextRenderer.MeasureText(text, Font).Width;
                 }
                 top += Font.Height + 8;
             }
