@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Dorrinex.EnterpriseManager.CLI.Base
 {
-	public unsafe class DestinationManager : IDisposable
+	public unsafe partial class DestinationManager : IDisposable
 	{
 		public enum Destination
 		{
@@ -22,7 +22,8 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
 			WacClient,
 			Business,
 			HwData,
-			ISetup
+			ISetup,
+			ReportPortalDir
 		}
 
 		private CDestinationManager* _pManager;

@@ -56,7 +56,7 @@ internal abstract partial class StringConvertBase : IDisposable
 }
 
 [DebuggerStepThrough]
-internal class StringConvert : StringConvertBase
+internal partial class StringConvert : StringConvertBase
 {
     protected string m_String;
 
