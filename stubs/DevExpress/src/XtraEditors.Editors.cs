@@ -246,15 +246,17 @@ namespace DevExpress.XtraEditors
             foreach (var button in buttons)
             {
                 var editorButton = button;
+                var glyph = editorButton.Kind == ButtonPredefines.Combo ? "\u25BE" : "...";
                 var control = new Button
                 {
-                    Text = editorButton.Kind == ButtonPredefines.Combo ? "\u25BE" : "...",
                     Dock = DockStyle.Right,
                     Width = 20,
+                    FlatStyle = FlatStyle.Flat,
                     Cursor = Cursors.Default,
                     TabStop = false,
                     Enabled = !(Properties.ReadOnly || CellReadOnly)
                 };
+                control.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, glyph, Font, control.ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
                 control.Click += (s, e) => OnButtonClick(editorButton);
                 _buttonControls.Add(control);
                 Controls.Add(control);
