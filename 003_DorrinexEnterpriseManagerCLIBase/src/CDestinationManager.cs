@@ -7,7 +7,7 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
 	/// The native manager behind DestinationManager. It lives in native memory (NativeHeap, its
 	/// native size of 292 bytes) and keeps its variable table as a GCHandle.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Size = 292)]
+	[StructLayout(LayoutKind.Sequential, Pack = 4, Size = 292)]
 	internal unsafe struct CDestinationManager
 	{
 		private nint m_hVariables;
