@@ -152,6 +152,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
 
             _mandatoryRoot = new TreeListNodeFileSystemDir(null, true, "Pflichtdaten (werden immer kopiert)", root.Root, "", "Dateiordner", true, true, 0);
             MoveMandatoryItems(root);
+            // Die Auswahl besteht genau aus den gespeicherten Pfaden; Pflichtdaten sind immer ausgewählt.
+            root.Selected = false;
+            _mandatoryRoot.Selected = true;
             foreach (var path in _migration.SelectedNameList ?? new List<string>())
             {
                 var item = FindItem(root, path.TrimEnd('\\'));
@@ -176,7 +179,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 {
                     dir.Children.Remove(child);
                     _mandatoryRoot.Children.Add(child);
-                    child.Selected = true;
+                    child.Parent = _mandatoryRoot;
                 }
                 else
                 {

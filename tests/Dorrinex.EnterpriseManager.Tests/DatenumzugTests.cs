@@ -2,6 +2,10 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Dorrinex.EnterpriseManager.Foundation.Plugin;
 using Dorrinex.EnterpriseManager.Plugins.Datenumzug;
 using Xunit;
@@ -114,6 +118,67 @@ namespace Dorrinex.EnterpriseManager.Tests
                 Assert.Equal(stand.Item2, bo.CompareTargetToSourceStand());
             }
             bo.Dispose();
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            var end = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < end)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        private static TreeListNode FindNode(System.Collections.Generic.IEnumerable<TreeListNode> nodes, string name)
+        {
+            return nodes.Select(n => name.Equals(n.GetValue("Name")) ? n : FindNode(n.Nodes, name)).FirstOrDefault(n => n != null);
+        }
+
+        [Fact]
+        public void Page_ShowsSourceTreeWithFixedMandatoryItems_CopiesSelection_RefusesToCloseWhileBusy_SavesSettings()
+        {
+            string source = NewInstallation(), target = NewInstallation(), logDir = NewDir();
+            Write(source, "tomain.ini", "[ldb_StandardDb]\r\n");
+            Write(target, "tomain.ini", "[ldb_StandardDb]\r\n");
+            Write(source, "config\\a.ini");
+            Write(source, "internet-assistent\\isetup.ini");
+            Write(source, "extra\\e.txt");
+            Write(source, "andere\\o.txt");
+            Write(source, "dorrinex.exe.config", "<configuration />");
+            Write(target, "dorrinex.exe.config", "<configuration />");
+            Directory.CreateDirectory(Path.Combine(target, "daten", "lmq"));
+            // the target is the current installation, the source the one chosen last time
+            EmtApp.Instance.SetCurrentConfiguration("DatenumzugTests", target, logDir);
+            var saved = new PluginSettings("Datenumzug");
+            saved.Add(new PluginSetting(PluginSettingType.Value, MigrationBO.Setting_SourceDir, new[] { source }));
+            saved.Save();
+
+            var plugin = new Datenumzug();
+            var page = plugin.CreateUserControl();
+            plugin.Initialize();
+            var tree = (TreeList)page.Controls.Find("treeListFolders", true).Single();
+            WaitFor(() => tree.DataSource != null);
+            var check = tree.Columns["Selected"];
+            Assert.Equal(new object[] { true, false }, tree.Nodes.Select(n => n.GetValue(check)));
+            var config = FindNode(tree.Nodes[0].Nodes, "config");
+            config.SetValue(check, false);
+            Assert.Equal(true, config.GetValue(check));
+            Assert.Null(FindNode(tree.Nodes[1].Nodes, "config"));
+            FindNode(tree.Nodes[1].Nodes, "extra").SetValue(check, true);
+
+            ((Button)page.Controls.Find("simpleButtonStart", true).Single()).PerformClick();
+            Assert.False(plugin.TryDestroyUserControl());
+            var cancel = page.Controls.Find("simpleButtonCancel", true).Single();
+            WaitFor(() => !cancel.Enabled);
+            var grid = (DevExpress.XtraGrid.GridControl)page.Controls.Find("gridControlErrors", true).Single();
+            Assert.Empty((System.Collections.IList)grid.DataSource);
+            Assert.True(File.Exists(PathOf(target, "config\\a.ini")) && File.Exists(PathOf(target, "extra\\e.txt")));
+            Assert.False(File.Exists(PathOf(target, "andere\\o.txt")));
+
+            Assert.True(plugin.TryDestroyUserControl());
+            Assert.Equal(new[] { "extra\\" }, new PluginSettings("Datenumzug")[MigrationBO.Setting_SelectedPaths].GetValues());
         }
     }
 }
