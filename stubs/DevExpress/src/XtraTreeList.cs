@@ -548,11 +548,15 @@ namespace DevExpress.XtraTreeList.Nodes
             return _nodes.IndexOf(node);
         }
 
-        /// <summary>Takes the node (and its children) out of the tree; the record stays in the data.</summary>
+        /// <summary>Takes the node (and its children) out of the tree, from whatever level it is on; the record stays in the data.</summary>
         public void Remove(TreeListNode node)
         {
             int index = _nodes.IndexOf(node);
-            if (index < 0) return;
+            if (index < 0)
+            {
+                if (node?.ParentNode != null && node.ParentNode.Nodes != this && node.TreeList == _treeList) node.ParentNode.Nodes.Remove(node);
+                return;
+            }
             _nodes.RemoveAt(index);
             _treeList.OnNodeRemoved(node, index);
         }
