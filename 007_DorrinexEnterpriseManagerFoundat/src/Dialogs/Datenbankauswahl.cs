@@ -71,8 +71,10 @@ namespace Dorrinex.EnterpriseManager.Host
             var infos = _includeCustom ? Application.Instance.AllDatabaseInfos : Application.Instance.CurrentConfiguration.DatenbankInfos;
             var shown = infos.Where(x => _serverAddress.Length == 0 || string.Equals(x.ServerName, _serverAddress, StringComparison.OrdinalIgnoreCase))
                              .Where(x => _modus != DatenbankauswahlAnzeigeModus.EinDatenpfadauswahl || !string.IsNullOrEmpty(x.DatenPfad));
+            // Beim Neufüllen nach Hinzufügen/Bearbeiten bleiben die noch nicht übernommenen Häkchen erhalten.
+            var ticked = listView.Items.Count > 0 ? listView.CheckedItems.Cast<ListViewItem>().Select(i => i.Tag).ToList() : null;
             FillList(shown, x => new[] { x.CustomName, x.ServerName, x.AccessPfad, x.DatenPfad },
-                     x => listView.CheckBoxes ? x.IsActivated : (selected != null ? x == selected : preselect && x.IsActivated));
+                     x => listView.CheckBoxes ? (ticked != null ? ticked.Contains(x) : x.IsActivated) : (selected != null ? x == selected : preselect && x.IsActivated));
         }
 
         protected override void OnSelectionChanged()
