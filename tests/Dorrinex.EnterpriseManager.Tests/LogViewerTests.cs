@@ -123,6 +123,8 @@ namespace Dorrinex.EnterpriseManager.Tests
           var tree = Get<TreeList>(form.Controls.OfType<UserControlLogfiles>().Single(), "treeListLogfiles");
           Assert.Equal(new[] { "Server" }, Names(tree, tree.Nodes));
         }
+        // the host's menu opens the dialog for all plug-ins
+        Assert.Equal(new[] { "Protokolle" }, ModalDialogCloser.Run(() => FoundationDialogStarter.ShowLogFilesDialog(null, LogfileContentType.Unknown)));
       }
       finally
       {
