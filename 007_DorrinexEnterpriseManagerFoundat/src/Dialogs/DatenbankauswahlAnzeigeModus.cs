@@ -1,4 +1,4 @@
-namespace Dorrinex.EnterpriseManager.Host
+namespace Dorrinex.EnterpriseManager.Foundation.UI
 {
     /// <summary>
     /// Was die Datenbank- und Serverauswahl anbietet.

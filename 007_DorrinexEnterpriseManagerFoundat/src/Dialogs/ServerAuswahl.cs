@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Dorrinex.EnterpriseManager.Foundation.Plugin;
+using Dorrinex.EnterpriseManager.Foundation.UI;
 
 using Application = Dorrinex.EnterpriseManager.Foundation.Framework.Application;
 

@@ -71,7 +71,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework
         Match match = Regex.Match(line, @"^\s*\[\s*ldb_(.+?)\s*\]", RegexOptions.IgnoreCase);
         if (!match.Success) continue;
         string section = "ldb_" + match.Groups[1].Value;
-        string zmisData = DllImport.GetIniEinstellung(section, "ZMISDATA", "", file);
+        string zmisData = DllImport.GetIniEinstellung(section, "ZMISDATA", InstallationPfad, file);
         Func<string, string> path = key => Regex.Replace(DllImport.GetIniEinstellung(section, key, "", file), Regex.Escape("$(ZMISDATA)"), zmisData.Replace("$", "$$"), RegexOptions.IgnoreCase);
         var mainEntry = new DatenbankHaupteintrag(index, match.Groups[1].Value, DllImport.GetIniEinstellung(section, "Server", "", file),
                                                   path("ServerPath"), path("AccessPath"), path("DataPath"));
