@@ -107,6 +107,9 @@ namespace Dorrinex.EnterpriseManager.Tests
             Assert.Equal("StandardDb Quellsystem", error.Name);
             Assert.StartsWith("Tomain.ini unter", error.Message);
             Assert.False(error.CanContinue);
+            // WMI reaches this machine only
+            Assert.Equal(MigrationBO.RemoteAccessResult.Successful, bo.CheckRemoteConnection(bo.SourceLoginData));
+            Assert.Equal(MigrationBO.RemoteAccessResult.Unavailable, bo.CheckRemoteConnection(new HostLoginData("anderer-rechner", "", "", "", false)));
 
             // SW-Stand: the first digit is the month, the rest the year; the year counts first
             Assert.Equal(-2, bo.CompareTargetToSourceStand());
@@ -174,6 +177,8 @@ namespace Dorrinex.EnterpriseManager.Tests
             WaitFor(() => !cancel.Enabled);
             var grid = (DevExpress.XtraGrid.GridControl)page.Controls.Find("gridControlErrors", true).Single();
             Assert.Empty((System.Collections.IList)grid.DataSource);
+            var mainBar = (DevExpress.XtraEditors.ProgressBarControl)page.Controls.Find("progressBarMain", true).Single();
+            Assert.True(mainBar.Maximum == 3 && mainBar.Position == 3, mainBar.Position + "/" + mainBar.Maximum);
             Assert.True(File.Exists(PathOf(target, "config\\a.ini")) && File.Exists(PathOf(target, "extra\\e.txt")));
             Assert.False(File.Exists(PathOf(target, "andere\\o.txt")));
 
