@@ -1316,7 +1316,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
             // Example: 2,097,152 free bytes is 2048 KB.
             if (DirSizeToCopy > freeBytesAvailable / 1024)
             {
-                result = string.Format("Es werden {0} Kilobytes benötigt, auf dem Ziellaufwerk sind aber nur noch {1} Kilobytes Speicher frei.", DirSizeToCopy, freeBytesAvailable);
+                result = string.Format("Es werden {0} Kilobytes benötigt, auf dem Ziellaufwerk sind aber nur noch {1} Kilobytes Speicher frei.", DirSizeToCopy, freeBytesAvailable / 1024);
             }
 
             return result;
