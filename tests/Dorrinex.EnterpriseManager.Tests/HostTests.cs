@@ -11,10 +11,12 @@ namespace Dorrinex.EnterpriseManager.Tests
         [Fact]
         public void CompositionFindsEveryPluginAssemblyAndBuildsTheNavigationFromTheirNames()
         {
-            string folder = Path.GetDirectoryName(typeof(PluginCatalog).Assembly.Location);
+            // The test's output folder holds the plug-in assemblies as the exe's folder does.
+            string folder = System.AppDomain.CurrentDomain.BaseDirectory;
             var catalog = PluginCatalog.Compose(folder);
 
             var pluginFiles = Directory.GetFiles(folder, PluginCatalog.PluginFilePattern).Select(Path.GetFileNameWithoutExtension);
+            Assert.Equal(5, pluginFiles.Count());
             Assert.Equal(pluginFiles.OrderBy(n => n), catalog.Plugins.Select(p => p.Value.GetType().Assembly.GetName().Name).Distinct().OrderBy(n => n));
 
             using (var tree = new TreeView())
