@@ -28,16 +28,45 @@ namespace Dorrinex.EnterpriseManager.Tests
       return (T)control.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
     }
 
-    /// <summary>Runs the message loop until the background read has shown its result.</summary>
-    static void Pump(Func<bool> done)
+    /// <summary>
+    /// Takes the background workers' completions for the test thread: Mono's WindowsFormsSynchronizationContext
+    /// sends them to the thread that used it first (maybe another test's), and every new control installs it
+    /// again unless AutoInstall (one for the whole process in Mono) is off; the collection runs alone.
+    /// </summary>
+    class TestThreadContext : SynchronizationContext, IDisposable
     {
-      DateTime end = DateTime.Now.AddSeconds(10);
-      while (!done() && DateTime.Now < end)
+      readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+      readonly SynchronizationContext _previous = Current;
+
+      public TestThreadContext()
       {
-        System.Windows.Forms.Application.DoEvents();
-        Thread.Sleep(10);
+        WindowsFormsSynchronizationContext.AutoInstall = false;
+        SetSynchronizationContext(this);
       }
-      Assert.True(done());
+
+      public void Dispose()
+      {
+        WindowsFormsSynchronizationContext.AutoInstall = true;
+        SetSynchronizationContext(_previous);
+      }
+
+      public override void Post(SendOrPostCallback callback, object state)
+      {
+        _posted.Enqueue(() => callback(state));
+      }
+
+      /// <summary>Runs the posted completions and the message loop until the background read has shown its result.</summary>
+      public void Pump(Func<bool> done)
+      {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!done() && DateTime.Now < end)
+        {
+          while (_posted.TryDequeue(out Action action)) action();
+          System.Windows.Forms.Application.DoEvents();
+          Thread.Sleep(10);
+        }
+        Assert.True(done());
+      }
     }
 
     static string WriteLog(ILogfileProvider provider, string plugin, LogfileContentType type, string text)
@@ -58,8 +87,7 @@ namespace Dorrinex.EnterpriseManager.Tests
     [Fact]
     public void LogTreeListsPluginsWithFilesOnceShowsEmptiesAndDeletesThem()
     {
-      SynchronizationContext previousContext = SynchronizationContext.Current;
-      SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+      var context = new TestThreadContext();
       Application app = Application.Instance;
       string previousName = app.CurrentConfigurationName, previousGlobal = app.GlobalConfig.LogFilePfad;
       string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -90,7 +118,7 @@ namespace Dorrinex.EnterpriseManager.Tests
 
           // a file node shows its text; Leeren empties it, Löschen deletes it after the question
           tree.FocusedNode = tree.Nodes[0].Nodes[0];
-          Pump(() => memo.Text.Contains("zweiter Lauf") && refresh.Enabled);
+          context.Pump(() => memo.Text.Contains("zweiter Lauf") && refresh.Enabled);
           Get<BarButtonItem>(control, "barButtonItemClear").PerformClick();
           Assert.Equal("", File.ReadAllText(second));
           Assert.Equal("", memo.Text);
@@ -98,12 +126,12 @@ namespace Dorrinex.EnterpriseManager.Tests
           Assert.Equal(new[] { "Protokoll löschen" }, captions);
           Assert.False(File.Exists(second));
           Assert.Equal(2, tree.Nodes[0].Nodes.Count);
-          Pump(() => memo.Text.Contains("erster Lauf") && refresh.Enabled);
+          context.Pump(() => memo.Text.Contains("erster Lauf") && refresh.Enabled);
 
           // a server protocol opens in the history control (Löschen is on again once it is read) and may only be emptied
           tree.FocusedNode = tree.Nodes[2].Nodes[0];
           Assert.False(delete.Enabled);
-          Pump(() => control.Controls.Find("HistoryLogFilesUserControl", true).Length == 1 && delete.Enabled);
+          context.Pump(() => control.Controls.Find("HistoryLogFilesUserControl", true).Length == 1 && delete.Enabled);
           captions = ModalDialogCloser.Run(() => delete.PerformClick(), DialogResult.Yes);
           Assert.Equal(new[] { "Protokoll löschen", "Nicht löschbar" }, captions);
           Assert.Equal("", File.ReadAllText(server));
@@ -113,7 +141,7 @@ namespace Dorrinex.EnterpriseManager.Tests
           refresh.PerformClick();
           Assert.Equal(new[] { "PluginA", "Server" }, Names(tree, tree.Nodes));
           Assert.Equal(new[] { Path.GetFileName(first) }, Names(tree, tree.Nodes[0].Nodes));
-          Pump(() => refresh.Enabled);
+          context.Pump(() => refresh.Enabled);
         }
 
         // for one plug-in and type only that group
@@ -130,16 +158,14 @@ namespace Dorrinex.EnterpriseManager.Tests
       {
         app.CurrentConfigurationName = previousName;
         app.SetGlobalLogFileSettings(previousGlobal, app.GlobalConfig.MailConfig);
-        SynchronizationContext.SetSynchronizationContext(previousContext);
+        context.Dispose();
       }
     }
 
     [Fact]
     public void HistoryControlShowsCurrentAndHistoryFiltersByPeriodAndPrints()
     {
-      SynchronizationContext previousContext = SynchronizationContext.Current;
-      SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-      try
+      using (var context = new TestThreadContext())
       {
         var provider = new LogfileProvider(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), new EMailConfig());
         string old = WriteLog(provider, "PluginH", LogfileContentType.WithTimestamp, "alter Lauf");
@@ -157,11 +183,11 @@ namespace Dorrinex.EnterpriseManager.Tests
           control.LogProgressChanged += (s, e) => loading = e.StartProgress;
 
           // current: the newest run only; history: every run
-          Pump(() => !loading && grid.DataSource != null);
+          context.Pump(() => !loading && grid.DataSource != null);
           Assert.Equal(new[] { DateTime.Today }, days());
           loading = true;
           Get<BarCheckItem>(control, "barCheckItemHistory").PerformClick();
-          Pump(() => !loading);
+          context.Pump(() => !loading);
           Assert.Equal(new[] { DateTime.Today, oldDay }, days());
           Assert.False(Get<BarCheckItem>(control, "barCheckItemCurrent").Checked);
 
@@ -187,10 +213,6 @@ namespace Dorrinex.EnterpriseManager.Tests
           // the print preview is titled with the log and its view
           Assert.Equal(new[] { "PluginH - Historie" }, ModalDialogCloser.Run(() => print.PerformClick()));
         }
-      }
-      finally
-      {
-        SynchronizationContext.SetSynchronizationContext(previousContext);
       }
     }
   }
