@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 
+// The tests drive Windows Forms controls, which Mono runs on one UI thread: no two tests at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace System.Runtime.CompilerServices
 {
   [AttributeUsage(AttributeTargets.Method, Inherited = false)]
