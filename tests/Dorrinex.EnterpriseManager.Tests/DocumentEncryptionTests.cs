@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -48,15 +49,32 @@ namespace Dorrinex.EnterpriseManager.Tests
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c))).ToArray();
         }
 
+        /// <summary>
+        /// Takes what the BackgroundWorker posts, so that Click runs it on the test thread (Mono's WinForms context
+        /// posts to the thread that made it first, another test's thread in a whole test run).
+        /// </summary>
+        private class QueuedContext : SynchronizationContext
+        {
+            public readonly ConcurrentQueue<Action> Posted = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback callback, object state) => Posted.Enqueue(() => callback(state));
+        }
+
         /// <summary>Clicks a button and waits until the BackgroundWorker's run has ended.</summary>
         private static void Click(Control page, string button, Action whileBusy = null)
         {
             var check = (SimpleButton)page.Controls.Find("simpleButtonCheck", true).Single();
+            var context = new QueuedContext();
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(context);
             ((SimpleButton)page.Controls.Find(button, true).Single()).PerformClick();
+            SynchronizationContext.SetSynchronizationContext(previous);
             whileBusy?.Invoke();
             var end = DateTime.Now.AddSeconds(20);
             while (!check.Enabled && DateTime.Now < end)
             {
+                while (context.Posted.TryDequeue(out var posted))
+                    posted();
                 System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(10);
             }
