@@ -22,11 +22,16 @@ namespace Dorrinex.EnterpriseManager.Tests
             return (string)((DevExpress.XtraEditors.TextEdit)page.Controls.Find(name, true).Single()).EditValue;
         }
 
+        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
         [Fact]
         public void PageShowsThePathsOfTheStandardDatabase_OrNothingWithoutOne()
         {
             string inst = NewInstallation(
-                "[ldb_Archiv]\r\nAccessPath=<inst>\\archiv\\access\r\nDataPath=<inst>\\archiv\\data\r\n" +
+                "[ldb_Archiv]\r\nServerPath=<inst>\\archiv\\access\r\nAccessPath=<inst>\\archiv\\access\r\nDataPath=<inst>\\archiv\\data\r\n" +
                 "[ldb_Standard Mandant]\r\nZMISDATA=<inst>\\daten\r\nServer=db1:5000\r\nServerPath=$(ZMISDATA)\\server\r\n" +
                 "AccessPath=$(ZMISDATA)\\access\r\nDataPath=$(ZMISDATA)\\data\r\nCMSPath=$(ZMISDATA)\\cms\r\nListPath=$(ZMISDATA)\\listen\r\n" +
                 "RechPath=$(ZMISDATA)\\rech\r\nDocPath=$(ZMISDATA)\\doc\r\nSteuPath=$(ZMISDATA)\\steuer\r\nScanPath=$(ZMISDATA)\\scan\r\n");
@@ -51,6 +56,23 @@ namespace Dorrinex.EnterpriseManager.Tests
                     Assert.False(page.Controls.Find("labelControl_keinServerpfad", true).Single().Visible);
                     // The standard database becomes the activated one.
                     Assert.Equal(new[] { false, true }, EmtApplication.Instance.CurrentConfiguration.DatenbankInfos.Select(d => d.IsActivated));
+
+                    // The bar's button opens the database selection; the database ticked there is shown.
+                    var selectButton = All(page).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripButton>()).Single(b => b.Text == "...");
+                    using (var timer = new Timer { Interval = 50 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            var dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                            if (dialog == null) return;
+                            timer.Stop();
+                            foreach (ListViewItem item in All(dialog).OfType<ListView>().Single().Items) item.Checked = item.Text == "Archiv";
+                            All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        };
+                        timer.Start();
+                        selectButton.PerformClick();
+                    }
+                    Assert.Equal(inst + "\\archiv\\data", Field(page, "textEditDatapath"));
                     Assert.True(plugin.TryDestroyUserControl());
                 }
 

@@ -193,6 +193,8 @@ namespace Dorrinex.EnterpriseManager.Tests
       Directory.CreateDirectory(dir);
       string file = Path.Combine(dir, "objects.dat");
       File.WriteAllText(file, "");
+      // Mono's file dialog opens in the desktop folder and refuses every file while that folder is missing.
+      Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.DoNotVerify));
       Application.Instance.ModeManager.HostGuiMode = ModeManager.GuiMode.Kompatibel;
       try
       {
