@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 
 namespace Dorrinex.App.Global.IniSettings
 {
@@ -33,40 +32,28 @@ namespace Dorrinex.App.Global.IniSettings
         public string IniFilePath { get; private set; }
 
         /// <summary>
-        /// Die Abschnitte mit ihren Schlüsseln in der Reihenfolge der Datei (Namen ohne Beachtung der Groß-/Kleinschreibung).
-        /// WinApi liest nur Werte, die Namen werden deshalb hier aus der Datei gelesen; eine fehlende Datei hat keine.
+        /// Die Abschnitte mit ihren Schlüsseln in der Reihenfolge der Datei (Namen ohne Beachtung der Groß-/Kleinschreibung);
+        /// eine fehlende Datei hat keine.
         /// </summary>
         public Dictionary<string, List<string>> GetOptionNames()
         {
             var names = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
-            if (!File.Exists(this.IniFilePath))
+            foreach (string section in SplitNames(WinApi.GetPrivateProfileString(null, null, "", this.IniFilePath)))
             {
-                return names;
-            }
-
-            List<string> keys = null;
-            foreach (string line in File.ReadAllLines(this.IniFilePath, Encoding.GetEncoding(28591)))
-            {
-                string text = line.Trim();
-                if (text.StartsWith("[") && text.IndexOf(']') > 0)
+                if (!names.ContainsKey(section))
                 {
-                    string section = text.Substring(1, text.IndexOf(']') - 1).Trim();
-                    if (!names.TryGetValue(section, out keys))
-                    {
-                        keys = new List<string>();
-                        names.Add(section, keys);
-                    }
-                }
-                else if (keys != null && !text.StartsWith(";") && text.IndexOf('=') > 0)
-                {
-                    string key = text.Substring(0, text.IndexOf('=')).Trim();
-                    if (!keys.Contains(key, StringComparer.OrdinalIgnoreCase))
-                    {
-                        keys.Add(key);
-                    }
+                    names.Add(section, SplitNames(WinApi.GetPrivateProfileString(section, null, "", this.IniFilePath)).Distinct(StringComparer.OrdinalIgnoreCase).ToList());
                 }
             }
             return names;
+        }
+
+        /// <summary>
+        /// WinApi liefert Namenslisten wie Win32 durch '\0' getrennt.
+        /// </summary>
+        private static string[] SplitNames(string names)
+        {
+            return names.Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         public string GetValue(string section, string key)

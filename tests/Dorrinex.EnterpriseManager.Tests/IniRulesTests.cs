@@ -23,6 +23,9 @@ namespace Dorrinex.EnterpriseManager.Tests
         Assert.Equal(12, DllImport.GetIniWert("Options", "Zahl", 5, file));
         Assert.Equal(0, WinApi.GetPrivateProfileInt("Options", "Text", 5, file));
         Assert.Equal("none", WinApi.GetPrivateProfileString("Options", "k", "none", file));
+        // no section: the section names; no key: the section's keys
+        Assert.Equal("Options\0Other", WinApi.GetPrivateProfileString(null, null, "", file));
+        Assert.Equal("Deployment\0Name\0Zahl\0Text", WinApi.GetPrivateProfileString("OPTIONS", null, "", file));
 
         // overwrite keeps the key's place; a new key joins its section, a new section is appended
         Assert.True(DllImport.SetIniEinstellung("OPTIONS", "deployment", "1", file));

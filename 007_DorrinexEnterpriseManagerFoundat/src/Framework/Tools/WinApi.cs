@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
@@ -22,7 +23,8 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
     }
 
     /// <summary>
-    /// Der Wert des Schlüssels oder null, wenn Datei, Abschnitt oder Schlüssel fehlen.
+    /// Der Wert des Schlüssels oder null, wenn Datei, Abschnitt oder Schlüssel fehlen. Wie Win32 ergibt ein fehlender
+    /// Abschnittsname die Namen aller Abschnitte, ein fehlender Schlüssel die Schlüssel des Abschnitts, durch '\0' getrennt.
     /// </summary>
     static string ReadValue(string section, string key, string fileName)
     {
@@ -30,8 +32,18 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
       {
         List<string> lines = ReadIniLines(fileName);
         int start, end;
+        if (lines != null && section == null)
+        {
+          return string.Join("\0", lines.Select(SectionName).Where(name => name != null));
+        }
         if (lines != null && FindSection(lines, section, out start, out end))
         {
+          if (key == null)
+          {
+            return string.Join("\0", lines.Skip(start + 1).Take(end - start - 1)
+              .Where(line => line.IndexOf('=') > 0 && !line.TrimStart().StartsWith(";"))
+              .Select(line => line.Substring(0, line.IndexOf('=')).Trim()));
+          }
           int index = FindKey(lines, key, start, end);
           if (index >= 0)
           {
