@@ -181,10 +181,6 @@ namespace DevExpress.Utils
 
     public class ImageCollection : Component, ISupportInitialize
     {
-        public ImageCollection()
-        {
-        }
-
         public ImageCollection(IContainer container)
         {
             container?.Add(this);

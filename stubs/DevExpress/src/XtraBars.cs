@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -18,9 +17,7 @@ namespace DevExpress.XtraBars
     public enum BarDockStyle
     {
         None,
-        Left,
         Top,
-        Right,
         Bottom
     }
 
@@ -381,14 +378,8 @@ namespace DevExpress.XtraBars
                 ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Text = bar.Text };
                 foreach (LinkPersistInfo info in bar.LinksPersistInfo) info.Item.AddLinks(strip, info);
                 bar.ToolStrip = strip;
-                DockStyle dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom
-                    : bar.DockStyle == BarDockStyle.Left ? DockStyle.Left
-                    : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right : DockStyle.Top;
+                DockStyle dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : DockStyle.Top;
                 BarDockControl dockControl = DockControls.FirstOrDefault(d => d.Dock == dock);
-                if (dock == DockStyle.Left || dock == DockStyle.Right)
-                {
-                    strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
-                }
                 strip.Dock = dock;
                 if (dockControl == null)
                 {
@@ -396,10 +387,7 @@ namespace DevExpress.XtraBars
                     continue;
                 }
                 dockControl.Controls.Add(strip);
-                if (dock == DockStyle.Top || dock == DockStyle.Bottom)
-                    dockControl.Height = dockControl.Controls.Cast<Control>().Sum(c => c.PreferredSize.Height);
-                else
-                    dockControl.Width = dockControl.Controls.Cast<Control>().Sum(c => c.PreferredSize.Width);
+                dockControl.Height = dockControl.Controls.Cast<Control>().Sum(c => c.PreferredSize.Height);
             }
         }
     }
@@ -407,36 +395,12 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Alerter
 {
-    /// <summary>Shows short notes in a small window that closes itself; nothing waits for it.</summary>
+    /// <summary>Shows short notes in a small window; the product makes one but shows no note.</summary>
     public class AlertControl : Component
     {
-        public AlertControl()
-        {
-        }
-
         public AlertControl(IContainer container)
         {
             container?.Add(this);
-        }
-
-        public void Show(Form owner, string caption, string text)
-        {
-            Form alert = new Form
-            {
-                Text = caption,
-                FormBorderStyle = FormBorderStyle.FixedToolWindow,
-                ShowInTaskbar = false,
-                StartPosition = FormStartPosition.Manual,
-                Size = new Size(300, 120)
-            };
-            alert.Controls.Add(new Label { Text = text, Dock = DockStyle.Fill });
-            Rectangle area = Screen.PrimaryScreen.WorkingArea;
-            alert.Location = new Point(area.Right - alert.Width, area.Bottom - alert.Height);
-            Timer timer = new Timer { Interval = 5000 };
-            timer.Tick += (s, e) => { timer.Dispose(); alert.Close(); };
-            alert.Click += (s, e) => alert.Close();
-            alert.Show(owner);
-            timer.Start();
         }
     }
 }
