@@ -58,12 +58,6 @@ namespace DevExpress.XtraEditors.Controls
             Changed?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            Changed?.Invoke(this, EventArgs.Empty);
-        }
-
         protected override void ClearItems()
         {
             base.ClearItems();

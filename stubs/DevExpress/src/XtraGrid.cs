@@ -220,20 +220,6 @@ namespace DevExpress.XtraGrid
             return rows;
         }
 
-        internal int FocusedMasterRow
-        {
-            get
-            {
-                DataGridViewRow row = _grid.CurrentRow;
-                return row == null ? InvalidRowHandle : ((RowTag)row.Tag).MasterRow;
-            }
-            set
-            {
-                DataGridViewRow row = _grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((RowTag)r.Tag).MasterRow == value && ((RowTag)r.Tag).DetailRow < 0);
-                if (row != null && row.Cells.Count > 0) _grid.CurrentCell = row.Cells[0];
-            }
-        }
-
         internal class RowTag
         {
             public RowTag(int masterRow, int detailRow)
@@ -386,18 +372,6 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return DataController.ListSourceRowCount; }
         }
 
-        /// <summary>The focused row of the main view (a focused detail row counts as its master row).</summary>
-        public int FocusedRowHandle
-        {
-            get { return GridControl != null && GridControl.MainView == this ? GridControl.FocusedMasterRow : GridControl.InvalidRowHandle; }
-            set { if (GridControl != null && GridControl.MainView == this) GridControl.FocusedMasterRow = value; }
-        }
-
-        public object GetRow(int rowHandle)
-        {
-            return DataController.GetListSourceRow(rowHandle);
-        }
-
         public int GetVisibleRowHandle(int rowVisibleIndex)
         {
             return rowVisibleIndex >= 0 && rowVisibleIndex < RowCount ? rowVisibleIndex : GridControl.InvalidRowHandle;
@@ -514,15 +488,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridView : ColumnView
     {
-        public GridView()
-        {
-        }
-
-        public GridView(GridControl gridControl)
-        {
-            GridControl = gridControl;
-        }
-
         public event RowCellCustomDrawEventHandler CustomDrawCell;
 
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
