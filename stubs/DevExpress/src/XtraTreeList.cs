@@ -13,7 +13,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.Nodes.Operations;
 
 namespace DevExpress.XtraTreeList
 {
@@ -35,13 +34,11 @@ namespace DevExpress.XtraTreeList
 
     public class FocusedNodeChangedEventArgs : EventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node)
+        public FocusedNodeChangedEventArgs(TreeListNode node)
         {
-            OldNode = oldNode;
             Node = node;
         }
 
-        public TreeListNode OldNode { get; }
         public TreeListNode Node { get; }
     }
 
@@ -71,17 +68,15 @@ namespace DevExpress.XtraTreeList
 
     public class VirtualTreeSetCellValueInfo
     {
-        public VirtualTreeSetCellValueInfo(object node, TreeListColumn column, object oldCellData, object newCellData)
+        public VirtualTreeSetCellValueInfo(object node, TreeListColumn column, object newCellData)
         {
             Node = node;
             Column = column;
-            OldCellData = oldCellData;
             NewCellData = newCellData;
         }
 
         public object Node { get; }
         public TreeListColumn Column { get; }
-        public object OldCellData { get; }
         public object NewCellData { get; }
     }
 
@@ -128,7 +123,6 @@ namespace DevExpress.XtraTreeList
         public TreeList()
         {
             Nodes = new TreeListNodes(this);
-            NodesIterator = new TreeListNodesIterator(this);
             _view.Dock = DockStyle.Fill;
             _view.HideSelection = false;
             _view.AfterSelect += (s, e) => { if (!_syncing) FocusedNode = e.Node?.Tag as TreeListNode; };
@@ -136,7 +130,6 @@ namespace DevExpress.XtraTreeList
             _view.AfterCollapse += (s, e) => OnViewExpandChanged(e.Node, false);
             _view.AfterCheck += View_AfterCheck;
             _view.KeyUp += (s, e) => OnKeyUp(e);
-            _view.KeyDown += (s, e) => OnKeyDown(e);
             Controls.Add(_view);
         }
 
@@ -150,7 +143,6 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public object SelectImageList { get; set; }
         public TreeListNodes Nodes { get; }
-        public TreeListNodesIterator NodesIterator { get; }
 
         /// <summary>A list of records, or an IVirtualTreeListData; setting it builds the nodes anew.</summary>
         public object DataSource
@@ -171,12 +163,11 @@ namespace DevExpress.XtraTreeList
             set
             {
                 if (value == _focusedNode) return;
-                TreeListNode old = _focusedNode;
                 _focusedNode = value;
                 _syncing = true;
                 _view.SelectedNode = value?.View;
                 _syncing = false;
-                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, value));
+                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(value));
             }
         }
 
@@ -193,7 +184,7 @@ namespace DevExpress.XtraTreeList
         public TreeListNode FindNodeByID(int id)
         {
             TreeListNode found = null;
-            NodesIterator.Visit(node => { if (found == null && node.Id == id) found = node; });
+            Visit(Nodes, node => { if (found == null && node.Id == id) found = node; });
             return found;
         }
 
@@ -246,7 +237,7 @@ namespace DevExpress.XtraTreeList
             _syncing = false;
             if (oldFocus != null)
             {
-                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(oldFocus, null));
+                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(null));
             }
         }
 
@@ -307,7 +298,7 @@ namespace DevExpress.XtraTreeList
             IVirtualTreeListData virtualData = _dataSource as IVirtualTreeListData;
             if (virtualData != null)
             {
-                virtualData.VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(node.Record, column, GetCellValue(node.Record, column), value));
+                virtualData.VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(node.Record, column, value));
             }
             else
             {
@@ -315,7 +306,7 @@ namespace DevExpress.XtraTreeList
                 property?.SetValue(node.Record, value);
             }
             // A value may change others (e.g. a check state passed on to the children): show all again.
-            NodesIterator.Visit(UpdateNodeView);
+            Visit(Nodes, UpdateNodeView);
         }
 
         private IEnumerable<TreeListColumn> VisibleColumns()
@@ -366,28 +357,8 @@ namespace DevExpress.XtraTreeList
             TreeListNodes siblings = node.ParentNode == null ? Nodes : node.ParentNode.Nodes;
             FocusedNode = siblings.Count > 0 ? siblings[Math.Min(index, siblings.Count - 1)] : node.ParentNode;
         }
-    }
 
-    public class TreeListNodesIterator
-    {
-        private readonly TreeList _treeList;
-
-        internal TreeListNodesIterator(TreeList treeList)
-        {
-            _treeList = treeList;
-        }
-
-        /// <summary>Runs the operation on every node, parents before their children.</summary>
-        public void DoOperation(TreeListOperation operation)
-        {
-            Visit(operation.Execute);
-        }
-
-        internal void Visit(Action<TreeListNode> action)
-        {
-            Visit(_treeList.Nodes, action);
-        }
-
+        /// <summary>Runs the action on every node, parents before their children.</summary>
         private static void Visit(TreeListNodes nodes, Action<TreeListNode> action)
         {
             foreach (TreeListNode node in nodes.ToList())
@@ -585,9 +556,8 @@ namespace DevExpress.XtraTreeList.Nodes
 
 namespace DevExpress.XtraTreeList.Nodes.Operations
 {
-    /// <summary>An action run on each node by TreeList.NodesIterator.DoOperation.</summary>
+    /// <summary>An action on the nodes of a tree list; the product only names this namespace.</summary>
     public abstract class TreeListOperation
     {
-        public abstract void Execute(TreeListNode node);
     }
 }
