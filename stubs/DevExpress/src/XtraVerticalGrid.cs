@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
 
 namespace DevExpress.XtraVerticalGrid
@@ -64,9 +63,6 @@ namespace DevExpress.XtraVerticalGrid
         {
             get { return _focusedCellIndex; }
         }
-
-        /// <summary>Raised when the user changed a cell's value.</summary>
-        public event CellValueChangedEventHandler CellValueChanged;
 
         public object GetCellValue(BaseRow row, int recordIndex)
         {
@@ -206,7 +202,6 @@ namespace DevExpress.XtraVerticalGrid
                 {
                     _showingValue = false;
                 }
-                CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(row, cellIndex, editor.EditValue));
             };
             _editors[properties] = editor;
             return editor;
@@ -252,23 +247,10 @@ namespace DevExpress.XtraVerticalGrid
 
 namespace DevExpress.XtraVerticalGrid.Events
 {
+    /// <summary>Event data of a changed cell; the product only names this namespace.</summary>
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(BaseRow row, int cellIndex, object value)
-        {
-            Row = row;
-            CellIndex = cellIndex;
-            Value = value;
-        }
-
-        public BaseRow Row { get; }
-
-        public int CellIndex { get; }
-
-        public object Value { get; }
     }
-
-    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 }
 
 namespace DevExpress.XtraVerticalGrid.Rows
@@ -311,12 +293,6 @@ namespace DevExpress.XtraVerticalGrid.Rows
             _rows.Insert(position, row);
             row.Grid = _grid;
             row.ParentRow = _parentRow;
-            Grid?.OnStructureChanged();
-        }
-
-        public void Clear()
-        {
-            _rows.Clear();
             Grid?.OnStructureChanged();
         }
 
