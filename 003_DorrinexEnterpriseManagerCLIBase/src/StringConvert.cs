@@ -13,7 +13,6 @@ internal abstract partial class StringConvertBase
     private void InternalInit()
     {
         m_vec_hglobal = 0;
-        m_vec_bstr = 0;
     }
 
     private void InternalCleanUp()
@@ -22,11 +21,6 @@ internal abstract partial class StringConvertBase
         {
             Marshal.FreeHGlobal(m_vec_hglobal);
             m_vec_hglobal = 0;
-        }
-        if (m_vec_bstr != 0)
-        {
-            Marshal.FreeBSTR(m_vec_bstr);
-            m_vec_bstr = 0;
         }
     }
 }

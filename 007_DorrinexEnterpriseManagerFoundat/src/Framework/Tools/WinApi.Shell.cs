@@ -21,11 +21,6 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public struct SHFILEINFO
     {
-      public IntPtr hIcon;
-      public int iIcon;
-      public uint dwAttributes;
-      [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
-      public string szDisplayName;
       [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
       public string szTypeName;
     }
