@@ -11,7 +11,6 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
         {
             this.Name = name;
             this.Path = path;
-            this.CreateDate = createDate;
             this.Date = date;
             this.ContentType = contentType;
             this.LogfileProvider = logfileProvider;
@@ -21,7 +20,6 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
         public string Name { get; private set; }
         /// <summary>Voller Pfad der Protokolldatei; leer bei einer Gruppe.</summary>
         public string Path { get; private set; }
-        public string CreateDate { get; private set; }
         /// <summary>Änderungsdatum</summary>
         public string Date { get; private set; }
         public LogfileContentType ContentType { get; private set; }
