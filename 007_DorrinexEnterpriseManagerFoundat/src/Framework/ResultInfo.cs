@@ -12,17 +12,13 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework
       Error
     }
 
-    public string Title { get; private set; }
     public string Message { get; private set; }
     public ErrorLevel Level { get; private set; }
-    public int Code { get; private set; }
 
     public ResultInfo(string title, string message, ErrorLevel level, int code)
     {
-      Title = title;
       Message = message;
       Level = level;
-      Code = code;
     }
   }
 }
