@@ -13,8 +13,6 @@ namespace Dorrinex.EnterpriseManager.Foundation.Plugin
     public DatenbankHaupteintrag MainEntry { get; set; } = new DatenbankHaupteintrag();
     /// <summary>Sprechender Name.</summary>
     public string CustomName { get; set; } = "";
-    /// <summary>Wert ZMISDATA des Abschnitts in der tomain.ini.</summary>
-    public string ZmisData { get; set; } = "";
     /// <summary>Die gewählte Datenbankdatei (.dat), wenn die Datenbank als Datei ausgewählt wurde.</summary>
     public string DatenbankDatei { get; set; } = "";
     public bool IsActivated { get; set; }
@@ -41,7 +39,6 @@ namespace Dorrinex.EnterpriseManager.Foundation.Plugin
       ToMainIndex = toMainIndex;
       MainEntry = mainEntry;
       CustomName = customName;
-      ZmisData = zmisData;
       DatenbankDatei = datenbankDatei;
       IsActivated = isActivated;
       IsCustom = isCustom;
