@@ -21,7 +21,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.Plugin
     }
 
     /// <summary>
-    /// Funktionsumfang: ein Plug-in wird angeboten, wenn Application.Level seine Stufe enthält.
+    /// Funktionsumfang: die Stufe eines Plug-ins (Metadaten "Level") und die freigeschalteten Stufen der Anwendung (Application.Level).
     /// </summary>
     [Flags]
     public enum FeatureLevel
