@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Dorrinex.EnterpriseManager.Foundation.Framework.Tools;
 using Dorrinex.EnterpriseManager.Plugins.AutoInstallation;
 using Xunit;
@@ -73,17 +74,19 @@ namespace Dorrinex.EnterpriseManager.Tests
         [Fact]
         public void MobileTargetGetsSingleSetupAndOwnAddeployButNoISetup()
         {
-            MainUserControl.GuiMode = Mode.Mobile;
+            MainUserControl.GuiMode = Mode.Stationary;
             string src = NewSource(), dst = NewDir();
-            var addeploy = new AdDeployIniData(Path.Combine(src, "config"), Mode.Mobile);
-            var setup = new SetupCfgData(src, Mode.Mobile);
-            var isetup = new ISetupIniData(src);
-            Assert.True(addeploy.RemoteUpdates); // missing key, mobile default
-            addeploy.DeploymentActivated = true;
-
-            Assert.Equal("", addeploy.SaveFile(Path.Combine(dst, "config"), src));
-            Assert.Equal("", setup.SaveFile(dst));
-            Assert.Equal("", isetup.SaveFile(dst));
+            using (var page = new MainUserControl())
+            {
+                Control Find(string name) => page.Controls.Find(name, true).Single();
+                Find("textEditSource").Text = src;
+                ((ComboBoxEdit)Find("comboBoxEditMode")).SelectedIndex = 1; // the user picks "Mobil" from the list
+                Assert.Equal(Mode.Mobile, MainUserControl.GuiMode);
+                Assert.True(((CheckEdit)Find("checkEditRemoteUpdates")).Checked); // missing key, mobile default
+                ((CheckEdit)Find("checkEditDeploymentActivated")).Checked = true;
+                Find("textEditTarget").Text = dst;
+                Assert.Equal("Die Einstellungen wurden gespeichert.", page.Save());
+            }
 
             string dstAddeploy = Path.Combine(dst, "config", "deployment", "addeploy.ini");
             Assert.Equal((@"\\master\dorrinex", "1", "1"), (Ini(dstAddeploy, "Deployment", "MasterFolder"), Ini(dstAddeploy, "Options", "RemoteUpdates"), Ini(dstAddeploy, "Options", "Deployment")));

@@ -6,9 +6,47 @@ using DevExpress.LookAndFeel;
 
 namespace DevExpress.XtraTab
 {
+    /// <summary>A tab page whose image shows in its header, through the image list of the tab control it is on.</summary>
     public class XtraTabPage : TabPage
     {
-        public Image Image { get; set; }
+        private Image _image;
+
+        public Image Image
+        {
+            get { return _image; }
+            set
+            {
+                _image = value;
+                ShowImage();
+            }
+        }
+
+        protected override void OnParentChanged(System.EventArgs e)
+        {
+            base.OnParentChanged(e);
+            ShowImage();
+        }
+
+        private void ShowImage()
+        {
+            var tabs = Parent as TabControl;
+            if (tabs == null) return;
+            if (_image == null)
+            {
+                ImageIndex = -1;
+                return;
+            }
+            if (tabs.ImageList == null) tabs.ImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = _image.Size };
+            if (ImageIndex < 0 || ImageIndex >= tabs.ImageList.Images.Count)
+            {
+                tabs.ImageList.Images.Add(_image);
+                ImageIndex = tabs.ImageList.Images.Count - 1;
+            }
+            else
+            {
+                tabs.ImageList.Images[ImageIndex] = _image;
+            }
+        }
     }
 }
 

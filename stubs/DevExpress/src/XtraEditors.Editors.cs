@@ -285,11 +285,11 @@ namespace DevExpress.XtraEditors
             if (Properties.ReadOnly || CellReadOnly || _dropDown != null) return;
             var content = CreatePopupControl();
             var host = new ToolStripControlHost(content) { AutoSize = false, Size = content.Size, Margin = Padding.Empty, Padding = Padding.Empty };
-            _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            _dropDown = new ToolStripDropDown { Padding = Padding.Empty, Font = Font };
             _dropDown.Items.Add(host);
             _dropDown.Closed += (s, e) =>
             {
-                _dropDown.Dispose();
+                // Not disposed here: Mono's message loop may still ask the closed drop-down for its handle.
                 _dropDown = null;
                 OnPopupClosed();
             };
@@ -387,7 +387,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreatePopupControl()
         {
             _picked = false;
-            var list = new ListBox { DrawMode = DrawMode.OwnerDrawFixed, IntegralHeight = false, Width = Math.Max(Width, 80) };
+            var list = new ListBox { DrawMode = DrawMode.OwnerDrawFixed, IntegralHeight = false, Width = Math.Max(Width, 80), Font = Font };
             list.Height = Math.Max(1, Math.Min(Properties.Items.Count, 10)) * list.ItemHeight + 4;
             list.Items.AddRange(Properties.Items.ToArray());
             list.SelectedIndex = SelectedIndex;
@@ -491,7 +491,7 @@ namespace DevExpress.XtraEditors
 
         protected override Control CreatePopupControl()
         {
-            var list = new CheckedListBox { CheckOnClick = true, IntegralHeight = false, Width = Math.Max(Width, 80) };
+            var list = new CheckedListBox { CheckOnClick = true, IntegralHeight = false, Width = Math.Max(Width, 80), Font = Font };
             list.Height = Math.Max(1, Math.Min(Properties.Items.Count, 10)) * list.ItemHeight + 4;
             foreach (var item in Properties.Items) list.Items.Add(item.Value, item.Checked);
             list.ItemCheck += (s, e) =>
