@@ -210,12 +210,12 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
       // Setup Application Log File settings if ok
       if (bRet)
       {
-        // This receives Configuration.LogFilePfad, which still holds the old path if the new one
-        // was rejected above.
-        Application.Instance.SetGlobalLogFileSettings(Configuration.LogFilePfad, Configuration.MailConfig);
-
         // Dashboard-Darstellung ändern
         Configuration.ShowDashboard = checkEditShowDashboard.Checked;
+
+        // This receives Configuration.LogFilePfad, which still holds the old path if the new one
+        // was rejected above. It also saves the settings, with the dashboard flag set above.
+        Application.Instance.SetGlobalLogFileSettings(Configuration.LogFilePfad, Configuration.MailConfig);
         IsModified = false;
       }
 

@@ -541,9 +541,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                             if (masterView != null)
                             {
                                 // Only entries whose date differs from their day section get a
-                                // date suffix. "hh" becomes "HH" so the time switches to 24-hour,
-                                // e.g. 1:05:09 PM shows as "13:05:09 (dd.MM.yyyy)" with the date
-                                // filled in.
+                                // date suffix, e.g. "13:05:09 (dd.MM.yyyy)" with the date filled in.
                                 if (row.GetDateTime().Date.CompareTo(masterView.GetDateTime().Date) != 0)
                                 {
                                     e.DisplayText =
@@ -621,7 +619,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
             // colTime
             // 
             this.colTime.Caption = "Uhrzeit";
-            this.colTime.DisplayFormat.FormatString = "hh:mm:ss";
+            this.colTime.DisplayFormat.FormatString = "HH:mm:ss";
             this.colTime.DisplayFormat.FormatType = FormatType.DateTime;
             this.colTime.FieldName = "Time";
             this.colTime.Name = "colTime";

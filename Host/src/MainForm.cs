@@ -94,12 +94,10 @@ namespace Dorrinex.EnterpriseManager.Host
 
         private void ShowSettings()
         {
+            // Der Dialog speichert selbst (Speichern, oder Ja beim Schließen).
             using (var settings = new GlobalConfigEigenschaften(Application.Instance.GlobalConfig))
             {
-                if (settings.ShowDialog(this) == DialogResult.OK)
-                {
-                    Application.Instance.Save();
-                }
+                settings.ShowDialog(this);
             }
         }
 

@@ -70,7 +70,8 @@ namespace Dorrinex.EnterpriseManager.Tests
         Assert.Equal("Bitte SMTP-Server-Adresse eingeben.", Get<TextEdit>(form, "textEditMailserver").ErrorText);
         Assert.False(config.MailConfig.Enabled);
 
-        // valid settings are saved, the password only encrypted
+        // valid settings are saved, the dashboard tick too, the password only encrypted
+        Get<CheckEdit>(form, "checkEditShowDashboard").Checked = true;
         Get<TextEdit>(form, "textEditMailSender").Text = "emt@example.org";
         Get<MemoEdit>(form, "memoEditMailRecipients").Text = "admin@example.org";
         Get<TextEdit>(form, "textEditMailserver").Text = "127.0.0.1";
@@ -80,6 +81,7 @@ namespace Dorrinex.EnterpriseManager.Tests
         Assert.True(config.MailConfig.Enabled);
         Assert.Equal(server.Port, config.MailConfig.Port);
         Assert.Equal("geheim", Application.Load().GlobalConfig.MailConfig.GetDecryptedPassword());
+        Assert.True(Application.Load().GlobalConfig.ShowDashboard);
         Assert.DoesNotContain("geheim", File.ReadAllText(Application.SettingsFile));
 
         // the test mail goes out through the installation's mail log

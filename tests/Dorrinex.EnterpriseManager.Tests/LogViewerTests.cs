@@ -170,7 +170,8 @@ namespace Dorrinex.EnterpriseManager.Tests
         var provider = new LogfileProvider(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), new EMailConfig());
         string old = WriteLog(provider, "PluginH", LogfileContentType.WithTimestamp, "alter Lauf");
         DateTime oldDay = DateTime.Today.AddDays(-10);
-        File.WriteAllText(old, File.ReadAllText(old).Replace(DateTime.Today.ToString("dd.MM.yyyy"), oldDay.ToString("dd.MM.yyyy")));
+        string oldRun = File.ReadAllText(old).Replace(DateTime.Today.ToString("dd.MM.yyyy"), oldDay.ToString("dd.MM.yyyy"));
+        File.WriteAllText(old, System.Text.RegularExpressions.Regex.Replace(oldRun, @"\d\d:\d\d:\d\d", "14:30:00"));
         File.SetLastWriteTime(old, oldDay);
         WriteLog(provider, "PluginH", LogfileContentType.WithTimestamp, "neuer Lauf");
 
@@ -189,6 +190,8 @@ namespace Dorrinex.EnterpriseManager.Tests
           Get<BarCheckItem>(control, "barCheckItemHistory").PerformClick();
           context.Pump(() => !loading);
           Assert.Equal(new[] { DateTime.Today, oldDay }, days());
+          var cells = grid.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>());
+          Assert.Contains("14:30:00", cells.Select(c => c.Value)); // Uhrzeit on the 24-hour clock
           Assert.False(Get<BarCheckItem>(control, "barCheckItemCurrent").Checked);
 
           // a period chosen in the dialog narrows the days shown
