@@ -97,9 +97,11 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
 			});
 		}
 
+		// The same folder whichever separator each path is written with.
 		private static bool IsPath(string path, string dbpath)
 		{
-			return path != "" && string.Equals(path.TrimEnd('\\', '/'), dbpath.TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase);
+			Func<string, string> folder = p => p.Replace('\\', '/').TrimEnd('/');
+			return path != "" && string.Equals(folder(path), folder(dbpath), StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }

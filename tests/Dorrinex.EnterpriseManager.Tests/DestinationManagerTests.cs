@@ -23,7 +23,7 @@ namespace Dorrinex.EnterpriseManager.Tests
 
             Assert.Equal("$(DataPath)\\x", dm.GetParsedDestination("$(DataPath)\\x"));
             Assert.Equal(inst + "\\reports", dm.GetValue(DestinationManager.Destination.ReportPortalDir));
-            dm.SetCurrentDBPath(inst + "\\daten\\access\\");
+            dm.SetCurrentDBPath(inst + "/daten/access/"); // written with the other separator, as a file dialog gives it
             Assert.Equal(inst + "\\daten\\data\\x;$(Unbekannt);" + inst + "\\config",
                 dm.GetParsedDestination("$(Datapath)\\x;$(Unbekannt);$(CONFIG)"));
             Assert.Equal(inst + "\\daten\\reports", dm.GetValue(DestinationManager.Destination.ReportPortalDir));

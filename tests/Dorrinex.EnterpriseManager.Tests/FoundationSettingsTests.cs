@@ -24,7 +24,7 @@ namespace Dorrinex.EnterpriseManager.Tests
       Directory.CreateDirectory(installation);
       File.WriteAllText(Path.Combine(installation, "tomain.ini"),
         "[Allgemein]\r\nx=1\r\n[ldb_Standard]\r\nServer=dbhost:6001\r\nZMISDATA=\\\\srv\\zmis\r\nAccessPath=$(zmisdata)\\db\r\nDataPath=$(ZMISDATA)\\daten\r\nServerPath=D:\\zmis\\db\r\n" +
-        "[LDB_Test]\r\nServer=dbhost:6001\r\nAccessPath=C:\\test\\db\r\n");
+        "[LDB_Bäckerei]\r\nServer=dbhost:6001\r\nAccessPath=C:\\test\\db\r\n", System.Text.Encoding.GetEncoding(1252)); // Windows-ANSI
 
       var app = new Application();
       app.SetCurrentConfiguration("Haupt", installation, Path.Combine(installation, "Protokolle"));
@@ -43,7 +43,8 @@ namespace Dorrinex.EnterpriseManager.Tests
 
       // the installation's databases from tomain.ini with $(ZMISDATA) expanded, then the custom ones
       var all = loaded.AllDatabaseInfos;
-      Assert.Equal(new[] { "Standard", "Test", "Eigen" }, all.Select(x => x.Name));
+      Assert.Equal(new[] { "Standard", "Bäckerei", "Eigen" }, all.Select(x => x.Name));
+      Assert.Equal(@"C:\test\db", all[1].AccessPfad);
       Assert.Equal(@"\\srv\zmis\db", all[0].AccessPfad);
       Assert.Equal(@"\\srv\zmis\daten", all[0].DatenPfad);
       Assert.Equal("other:6002", all[2].ServerName);

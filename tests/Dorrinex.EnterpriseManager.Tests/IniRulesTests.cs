@@ -27,8 +27,11 @@ namespace Dorrinex.EnterpriseManager.Tests
         Assert.Equal("Options\0Other", WinApi.GetPrivateProfileString(null, null, "", file));
         Assert.Equal("Deployment\0Name\0Zahl\0Text", WinApi.GetPrivateProfileString("OPTIONS", null, "", file));
 
-        // overwrite keeps the key's place; a new key joins its section, a new section is appended
+        // overwrite keeps the key's place and the rest of the file with its CRLF line ends; a new key joins its
+        // section, a new section is appended
+        string before = File.ReadAllText(file);
         Assert.True(DllImport.SetIniEinstellung("OPTIONS", "deployment", "1", file));
+        Assert.Equal(before.Replace("Deployment = 0 ", "deployment=1"), File.ReadAllText(file));
         WinApi.WritePrivateProfileString("Other", "neu", "ä", file);
         WinApi.WritePrivateProfileString("Neu", "a", "b", file);
         Assert.Equal(1, WinApi.GetPrivateProfileInt("Options", "Deployment", 0, file));

@@ -66,14 +66,12 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework
       if (!File.Exists(file)) return result;
 
       int index = 0;
-      foreach (string line in File.ReadAllLines(file))
+      // Die Abschnitte so, wie die INI-Funktionen sie lesen (Windows-ANSI).
+      foreach (string section in WinApi.GetPrivateProfileString(null, null, "", file).Split('\0').Where(x => x.StartsWith("ldb_", StringComparison.OrdinalIgnoreCase)))
       {
-        Match match = Regex.Match(line, @"^\s*\[\s*ldb_(.+?)\s*\]", RegexOptions.IgnoreCase);
-        if (!match.Success) continue;
-        string section = "ldb_" + match.Groups[1].Value;
         string zmisData = DllImport.GetIniEinstellung(section, "ZMISDATA", InstallationPfad, file);
         Func<string, string> path = key => Regex.Replace(DllImport.GetIniEinstellung(section, key, "", file), Regex.Escape("$(ZMISDATA)"), zmisData.Replace("$", "$$"), RegexOptions.IgnoreCase);
-        var mainEntry = new DatenbankHaupteintrag(index, match.Groups[1].Value, DllImport.GetIniEinstellung(section, "Server", "", file),
+        var mainEntry = new DatenbankHaupteintrag(index, section.Substring(4), DllImport.GetIniEinstellung(section, "Server", "", file),
                                                   path("ServerPath"), path("AccessPath"), path("DataPath"));
         result.Add(new DatenbankInfo(index, mainEntry, mainEntry.Name, zmisData, "", false, false));
         index++;

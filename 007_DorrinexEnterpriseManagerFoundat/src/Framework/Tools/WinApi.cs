@@ -131,7 +131,8 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
               }
             }
           }
-          File.WriteAllLines(fileName, lines, _iniEncoding);
+          // Win32 ends every line with CRLF, whatever the platform.
+          File.WriteAllText(fileName, string.Concat(lines.Select(line => line + "\r\n")), _iniEncoding);
           return true;
         }
         catch (Exception)
