@@ -2129,9 +2129,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                         foreach (var tp in TomainDeviantPaths)
                         {
                             // A deviant tree goes to the path named in the destination tomain.ini.
-                            // Without one it goes to a folder named after the enum member, for
-                            // example "DataPath", under the destination root.
-                            CopyFiles(tp.Value.DirToCopy, !string.IsNullOrWhiteSpace(tp.Value.DestinationPath) ? tp.Value.DestinationPath : Path.Combine(DestinationDirPath, tp.Key.ToString()), retryNotCopiedFiles, true);
+                            // Without one it goes to the standard folder of that path under the
+                            // destination root, for example "daten\" for DataPath.
+                            CopyFiles(tp.Value.DirToCopy, !string.IsNullOrWhiteSpace(tp.Value.DestinationPath) ? tp.Value.DestinationPath : Path.Combine(DestinationDirPath, MandatoryToMainPathsList[tp.Key]), retryNotCopiedFiles, true);
                         }
                     }
 

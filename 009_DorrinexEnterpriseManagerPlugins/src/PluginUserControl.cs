@@ -44,13 +44,13 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         }
 
         /// <summary>
-        /// Quelle ist die zuletzt gewählte (Einstellung sourceDir), sonst die aktuelle Installation; Ziel ist die
-        /// aktuelle Installation; die Datenbanken sind die der aktuellen Installation.
+        /// Quelle ist die zuletzt gewählte (Einstellung sourceDir), sonst leer, bis der Anwender eine wählt; Ziel ist
+        /// die aktuelle Installation; die Datenbanken sind die der aktuellen Installation.
         /// </summary>
         public void BuildUp()
         {
             var current = Application.Instance.CurrentConfiguration;
-            buttonEditSource.Text = GetSetting(MigrationBO.Setting_SourceDir) ?? current.InstallationPfad ?? "";
+            buttonEditSource.Text = GetSetting(MigrationBO.Setting_SourceDir) ?? "";
             buttonEditTarget.Text = current.InstallationPfad ?? "";
             checkEditStopServices.Checked = GetSetting(MigrationBO.Setting_StopServices) == bool.TrueString;
             checkEditOverwrite.Checked = GetSetting(MigrationBO.Setting_Overwrite) == bool.TrueString;
@@ -87,9 +87,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
             SetSetting(MigrationBO.Setting_Overwrite, checkEditOverwrite.Checked.ToString());
             if (_migration != null)
             {
-                if (_selectionRoot != null)
-                    _migration.SelectedDirList = _selectionRoot;
-                _migration.SaveSelectedPathsSetting();
+                SaveSelection();
                 _migration.Dispose();
                 _migration = null;
             }
@@ -98,8 +96,21 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
 
         #region Datenumzug anlegen
 
+        /// <summary>
+        /// Schreibt die Auswahl im Baum in die Einstellungen, aus denen auch ein neu angelegter Datenumzug sie liest.
+        /// </summary>
+        private void SaveSelection()
+        {
+            if (_selectionRoot != null)
+                _migration.SelectedDirList = _selectionRoot;
+            _migration.SaveSelectedPathsSetting();
+        }
+
         private void CreateMigration()
         {
+            // Die Auswahl bleibt erhalten, wenn Quelle oder Ziel neu gewählt werden.
+            if (_migration != null)
+                SaveSelection();
             _migration = null;
             _selectionRoot = null;
             _treeItems = null;

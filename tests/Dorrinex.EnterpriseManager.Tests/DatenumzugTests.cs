@@ -57,7 +57,10 @@ namespace Dorrinex.EnterpriseManager.Tests
         public void MigrateAll_CopiesMandatoryAndSelected_SkipsBlacklisted_RedirectsDeviantPath_NumbersExisting_WritesLog()
         {
             string source = NewInstallation(), target = NewInstallation(), logDir = NewDir();
-            Write(source, "tomain.ini", "[ldb_StandardDb]\r\nDataPath=$(ZMISDATA)\\daten\r\nCMSPath=$(ZMISDATA)\\cms\r\n");
+            // the source keeps its database elsewhere, the target where it belongs: it goes to the target's db folder
+            Write(source, "tomain.ini", "[ldb_StandardDb]\r\nDataPath=$(ZMISDATA)\\daten\r\nCMSPath=$(ZMISDATA)\\cms\r\nAccessPath=$(ZMISDATA)\\dbalt\r\n");
+            Write(source, "dbalt\\objects.dat");
+            Write(source, "dbalt\\objects.idx");
             // the target keeps its CMS data elsewhere: the source's cms folder goes there
             Directory.CreateDirectory(Path.Combine(target, "cmsneu"));
             Write(target, "tomain.ini", "[ldb_StandardDb]\r\nCMSPath=" + Path.Combine(target, "cmsneu") + "\r\n");
@@ -70,6 +73,9 @@ namespace Dorrinex.EnterpriseManager.Tests
             Write(source, "daten\\remotecontrol\\datasetscheduledata.xml");
             Write(source, "cms\\c.txt");
             Write(source, "extra\\e.txt");
+            Write(source, "extra\\Umsatz.rpt");
+            DateTime lastYear = DateTime.Now.AddYears(-1);
+            File.SetLastWriteTime(PathOf(source, "extra\\Umsatz.rpt"), lastYear);
             Write(source, "andere\\o.txt");
             Write(source, "dorrinex.exe.config", "<configuration><appSettings><add key=\"LmgUser\" value=\"anna\" /></appSettings></configuration>");
             Write(target, "dorrinex.exe.config", "<configuration />");
@@ -83,8 +89,10 @@ namespace Dorrinex.EnterpriseManager.Tests
 
             Assert.Equal("alt", File.ReadAllText(PathOf(target, "config\\a.ini")));
             Assert.Equal("neu", File.ReadAllText(PathOf(target, "config\\a(1).ini")));
-            foreach (var copied in new[] { "config\\sub\\b.ini", "internet-assistent\\isetup.ini", "daten\\d.txt", "cmsneu\\c.txt", "extra\\e.txt" })
+            foreach (var copied in new[] { "config\\sub\\b.ini", "internet-assistent\\isetup.ini", "daten\\d.txt", "cmsneu\\c.txt", "extra\\e.txt", "db\\objects.dat" })
                 Assert.True(File.Exists(PathOf(target, copied)), copied);
+            // the copy keeps the source file's time (the name arrives lower-cased, as MigrationBO writes it)
+            Assert.Equal(lastYear, File.GetLastWriteTime(PathOf(target, "extra\\umsatz.rpt")));
             foreach (var notCopied in new[] { "internet-assistent\\anderes.ini", "daten\\remotecontrol\\datasetscheduledata.xml", "cms\\c.txt", "andere\\o.txt" })
                 Assert.False(File.Exists(PathOf(target, notCopied)), notCopied);
             // the OneClick login settings went from the source's dorrinex.exe.config into the target's
@@ -152,15 +160,17 @@ namespace Dorrinex.EnterpriseManager.Tests
             Write(source, "dorrinex.exe.config", "<configuration />");
             Write(target, "dorrinex.exe.config", "<configuration />");
             Directory.CreateDirectory(Path.Combine(target, "daten", "lmq"));
-            // the target is the current installation, the source the one chosen last time
-            EmtApp.Instance.SetCurrentConfiguration("DatenumzugTests", target, logDir);
-            var saved = new PluginSettings("Datenumzug");
-            saved.Add(new PluginSetting(PluginSettingType.Value, MigrationBO.Setting_SourceDir, new[] { source }));
-            saved.Save();
-
+            // first start: the target is the current installation, the source stays empty until the user types one
+            string other = NewInstallation();
+            Write(other, "tomain.ini", "[ldb_StandardDb]\r\n");
+            EmtApp.Instance.SetCurrentConfiguration("DatenumzugTests", other, logDir);
             var plugin = new Datenumzug();
             var page = plugin.CreateUserControl();
             plugin.Initialize();
+            var sourceEdit = (DevExpress.XtraEditors.ButtonEdit)page.Controls.Find("buttonEditSource", true).Single();
+            Assert.Equal("", sourceEdit.Text);
+            sourceEdit.Text = source;
+            page.ValidateChildren();
             var tree = (TreeList)page.Controls.Find("treeListFolders", true).Single();
             WaitFor(() => tree.DataSource != null);
             var check = tree.Columns["Selected"];
@@ -170,6 +180,11 @@ namespace Dorrinex.EnterpriseManager.Tests
             Assert.Equal(true, config.GetValue(check));
             Assert.Null(FindNode(tree.Nodes[1].Nodes, "config"));
             FindNode(tree.Nodes[1].Nodes, "extra").SetValue(check, true);
+            // the tick survives choosing another target
+            page.Controls.Find("buttonEditTarget", true).Single().Text = target;
+            page.ValidateChildren();
+            WaitFor(() => tree.DataSource != null);
+            Assert.Equal(true, FindNode(tree.Nodes[1].Nodes, "extra").GetValue(tree.Columns["Selected"]));
 
             ((Button)page.Controls.Find("simpleButtonStart", true).Single()).PerformClick();
             Assert.False(plugin.TryDestroyUserControl());
@@ -183,7 +198,9 @@ namespace Dorrinex.EnterpriseManager.Tests
             Assert.False(File.Exists(PathOf(target, "andere\\o.txt")));
 
             Assert.True(plugin.TryDestroyUserControl());
-            Assert.Equal(new[] { "extra\\" }, new PluginSettings("Datenumzug")[MigrationBO.Setting_SelectedPaths].GetValues());
+            var saved = new PluginSettings("Datenumzug");
+            Assert.Equal(new[] { "extra\\" }, saved[MigrationBO.Setting_SelectedPaths].GetValues());
+            Assert.Equal(new[] { source }, saved[MigrationBO.Setting_SourceDir].GetValues());
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 
 namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
 {
@@ -37,9 +38,10 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
     public static void CopyFile(FileInfo source, FileInfo destination, CopyFileOptions options, CopyFileCallback callback, object state = null)
     {
       bool aborted = false;
+      string sourcePath = ExistingPath(source.FullName);
       try
       {
-        using (FileStream input = new FileStream(source.FullName, FileMode.Open, FileAccess.Read, FileShare.Read))
+        using (FileStream input = new FileStream(sourcePath, FileMode.Open, FileAccess.Read, FileShare.Read))
         using (FileStream output = new FileStream(destination.FullName, FileMode.Create, FileAccess.Write))
         {
           long total = input.Length;
@@ -66,7 +68,27 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
         File.Delete(destination.FullName);
         throw new IOException("Der Kopiervorgang wurde abgebrochen.", new Win32Exception(ErrorRequestAborted, "Die Anforderung wurde abgebrochen."));
       }
-      File.SetLastWriteTimeUtc(destination.FullName, File.GetLastWriteTimeUtc(source.FullName));
+      File.SetLastWriteTimeUtc(destination.FullName, File.GetLastWriteTimeUtc(sourcePath));
+    }
+
+    /// <summary>
+    /// Der Pfad, unter dem die Datei steht: wie CopyFileEx unter Windows findet das Kopieren die Quelle auch in anderer
+    /// Groß-/Kleinschreibung (der Datenumzug gibt die Pfade klein geschrieben), auf einem Dateisystem, das sie
+    /// unterscheidet, über die Einträge der Ordner.
+    /// </summary>
+    static string ExistingPath(string path)
+    {
+      path = path.Replace('\\', Path.DirectorySeparatorChar);
+      string parent = Path.GetDirectoryName(path);
+      if (File.Exists(path) || Directory.Exists(path) || string.IsNullOrEmpty(parent))
+      {
+        return path;
+      }
+      parent = ExistingPath(parent);
+      string name = Path.GetFileName(path);
+      return Directory.Exists(parent)
+        ? Directory.EnumerateFileSystemEntries(parent).FirstOrDefault(x => string.Equals(Path.GetFileName(x), name, StringComparison.OrdinalIgnoreCase)) ?? path
+        : path;
     }
   }
 }
