@@ -220,6 +220,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
             // 
             this.textEditSchedulerName.Location = new System.Drawing.Point(120, 26);
             this.textEditSchedulerName.Name = "textEditSchedulerName";
+            this.textEditSchedulerName.Properties.ReadOnly = true; // keine Speicherung schreibt den Wert
             this.textEditSchedulerName.Size = new System.Drawing.Size(200, 20);
             this.textEditSchedulerName.TabIndex = 18;
             // 
@@ -227,6 +228,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
             // 
             this.textEditSchedulerPort.Location = new System.Drawing.Point(420, 26);
             this.textEditSchedulerPort.Name = "textEditSchedulerPort";
+            this.textEditSchedulerPort.Properties.ReadOnly = true; // keine Speicherung schreibt den Wert
             this.textEditSchedulerPort.Size = new System.Drawing.Size(200, 20);
             this.textEditSchedulerPort.TabIndex = 19;
             // 
@@ -302,6 +304,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
             this.checkEditRemoteUpdates.Size = new System.Drawing.Size(200, 19);
             this.checkEditRemoteUpdates.TabIndex = 29;
             this.checkEditRemoteUpdates.Properties.Caption = "Remote-Updates";
+            this.checkEditRemoteUpdates.Properties.ReadOnly = true; // keine Speicherung schreibt den Wert
             // 
             // checkEditInstallAuto
             // 
@@ -331,7 +334,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
             // 
             // labelControlErgebnis
             // 
-            this.labelControlErgebnis.Location = new System.Drawing.Point(12, 400);
+            this.labelControlErgebnis.Location = new System.Drawing.Point(12, 426); // unter Speichern, auch mehrzeilig
             this.labelControlErgebnis.Name = "labelControlErgebnis";
             this.labelControlErgebnis.TabIndex = 33;
             this.labelControlErgebnis.AutoSize = true;
@@ -351,7 +354,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
             this.Controls.Add(this.simpleButtonSpeichern);
             this.Controls.Add(this.labelControlErgebnis);
             this.Name = "MainUserControl";
-            this.Size = new System.Drawing.Size(660, 440);
+            this.Size = new System.Drawing.Size(660, 470);
             this.groupControlSetupCfg.ResumeLayout(false);
             this.groupControlAddeploy.ResumeLayout(false);
             this.groupControlISetup.ResumeLayout(false);

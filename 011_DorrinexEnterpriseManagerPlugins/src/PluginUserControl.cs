@@ -80,10 +80,13 @@ namespace Dorrinex.EnterpriseManager.Plugins.DocumentEncryption
                     _encryption.CheckFolders(worker);
                     break;
                 case EncryptionBO.Action.Encrypt:
-                    _encryption.ChangeEncryption(worker, EncryptionFolder.Action.Encrypt);
-                    break;
                 case EncryptionBO.Action.Decrypt:
-                    _encryption.ChangeEncryption(worker, EncryptionFolder.Action.Decrypt);
+                    // Ver- und Entschlüsseln wirken auf die Ordner, die eine Prüfung gefunden hat: jeder Lauf prüft
+                    // zuerst, die Fehler der Prüfung bleiben in der Liste.
+                    _encryption.CheckFolders(worker);
+                    var checkErrors = _encryption.ErrMessages.ToList();
+                    _encryption.ChangeEncryption(worker, (EncryptionBO.Action)e.Argument == EncryptionBO.Action.Encrypt ? EncryptionFolder.Action.Encrypt : EncryptionFolder.Action.Decrypt);
+                    _encryption.ErrMessages.InsertRange(0, checkErrors);
                     break;
             }
         }

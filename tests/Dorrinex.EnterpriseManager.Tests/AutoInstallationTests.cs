@@ -128,9 +128,13 @@ namespace Dorrinex.EnterpriseManager.Tests
                 Assert.Equal("sched01", Find("textEditSchedulerName").Text);
                 Find("textEditTarget").Text = dst;
 
+                // values that no save writes can't be edited
+                Assert.Equal((true, true, false), (((TextBox)Find("textEditSchedulerName")).ReadOnly, ((TextBox)Find("textEditSchedulerPort")).ReadOnly, ((CheckBox)Find("checkEditRemoteUpdates")).AutoCheck));
+
                 string shown = page.Save();
                 Assert.Equal($"Die Quelldatei unter \"{Path.Combine(src, "config", @"deployment\addeploy.ini")}\" existiert nicht.", shown);
                 Assert.Equal(shown, Find("labelControlErgebnis").Text);
+                Assert.False(Find("labelControlErgebnis").Bounds.IntersectsWith(Find("simpleButtonSpeichern").Bounds)); // the text leaves Speichern free
                 Assert.True(File.Exists(Path.Combine(dst, "setup.cfg")));
             }
         }

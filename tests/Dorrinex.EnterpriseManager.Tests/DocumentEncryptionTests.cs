@@ -97,10 +97,8 @@ namespace Dorrinex.EnterpriseManager.Tests
             var plugin = new DocumentEncryption();
             var page = OpenPage(plugin);
 
-            Click(page, "simpleButtonCheck");
+            // Verschlüsseln on the freshly opened page, without Prüfen first
             string category = "DORRINEX OneClick PDF-Auswertungen", one = Path.Combine("1", "reports"), twelve = Path.Combine("12", "reports");
-            Assert.Equal(new[] { one + " 2 0 2", twelve + " 1 0 1", category + " 3 0 3" }, Rows(page));
-
             Click(page, "simpleButtonEncrypt", () => Assert.False(plugin.TryDestroyUserControl()));
             Assert.Equal(new[] { one + " 2 2 0", twelve + " 1 1 0", category + " 3 3 0" }, Rows(page));
             foreach (var file in files.Select(f => PathOf(inst, f)))
@@ -111,6 +109,9 @@ namespace Dorrinex.EnterpriseManager.Tests
             }
             Assert.True(File.Exists(PathOf(inst, "reports\\portal\\vorlagen\\reports\\d.pdf")));
 
+            // and Entschlüsseln after coming back to the page
+            Assert.True(plugin.TryDestroyUserControl());
+            page = OpenPage(plugin);
             Click(page, "simpleButtonDecrypt");
             Assert.Equal(new[] { one + " 2 0 2", twelve + " 1 0 1", category + " 3 0 3" }, Rows(page));
             Assert.All(files.Select(f => PathOf(inst, f)), file => Assert.Equal(file, File.ReadAllText(file)));

@@ -512,7 +512,11 @@ namespace DevExpress.XtraEditors
         public CheckEdit()
         {
             Properties = new RepositoryItemCheckEdit();
-            Properties.Changed += (s, e) => Text = Properties.Caption;
+            Properties.Changed += (s, e) =>
+            {
+                Text = Properties.Caption;
+                AutoCheck = !Properties.ReadOnly;
+            };
         }
 
         public RepositoryItemCheckEdit Properties { get; }
