@@ -20,7 +20,8 @@ namespace Dorrinex.EnterpriseManager.Example
 {
     /// <summary>
     /// Beispiel für die Bibliotheksaufrufe, die weder der Host noch ein Plug-in macht: erst die Ergebnisse auf der
-    /// Konsole, dann nacheinander ein Fenster mit Tacho und Tutorial, die Serverauswahl und der Funktionsassistent.
+    /// Konsole, dann nacheinander ein Fenster mit Tacho und Tutorial, die Server- und die Datenbankauswahl (mit eigenen
+    /// Einträgen) und der Funktionsassistent.
     /// </summary>
     internal static class Program
     {
@@ -71,6 +72,10 @@ namespace Dorrinex.EnterpriseManager.Example
 
             var servers = FoundationDialogStarter.ShowServerSelectionDialog(DatenbankauswahlAnzeigeModus.EinDatenbankauswahl, true);
             Console.WriteLine($"Serverauswahl: {servers.DialogResult} {string.Join(", ", servers.SelectedServers.Select(x => x.Address))}");
+
+            // Datenbankauswahl mit den eigenen Einträgen: Hinzufügen und Bearbeiten über AddDatabaseForm, in den Einstellungen gespeichert.
+            var databases = FoundationDialogStarter.ShowDatabaseSelectionDialog(DatenbankauswahlAnzeigeModus.EinDatenbankauswahl, true);
+            Console.WriteLine($"Datenbankauswahl: {databases.DialogResult} {string.Join(", ", databases.SelectedDbs.Select(x => $"{x.CustomName} ({x.ServerName}, {x.AccessPfad})"))}");
 
             var function = FoundationDialogStarter.ShowFunctionWizard(null, new List<PluginFunction>
             {
