@@ -116,5 +116,20 @@ namespace Dorrinex.EnterpriseManager.Tests
             Assert.Equal("39(39)", localizer.GetLocalizedString((PreviewStringId)39));
             Assert.Equal("49", localizer.GetLocalizedString((PreviewStringId)49));
         }
+
+        [Fact]
+        public void SetTabPageHeaderColor_ShowsASwatchInTheTabHeader_TransparentRemovesIt()
+        {
+            using (var tabs = new TabControl())
+            {
+                var page = new DevExpress.XtraTab.XtraTabPage();
+                page.SetTabPageHeaderColor(System.Drawing.Color.Red);
+                tabs.TabPages.Add(page);
+                var header = (System.Drawing.Bitmap)tabs.ImageList.Images[page.ImageIndex];
+                Assert.Equal((255, 0), (header.GetPixel(8, 8).R, header.GetPixel(1, 1).A)); // red square, clear margin
+                page.SetTabPageHeaderColor(System.Drawing.Color.Transparent);
+                Assert.Equal((null, -1), (page.Image, page.ImageIndex));
+            }
+        }
     }
 }
