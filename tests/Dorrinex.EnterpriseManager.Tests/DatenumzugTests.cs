@@ -184,7 +184,7 @@ namespace Dorrinex.EnterpriseManager.Tests
             page.Controls.Find("buttonEditTarget", true).Single().Text = target;
             page.ValidateChildren();
             WaitFor(() => tree.DataSource != null);
-            Assert.Equal(true, FindNode(tree.Nodes[1].Nodes, "extra").GetValue(tree.Columns["Selected"]));
+            Assert.Equal(true, FindNode(tree.Nodes[1].Nodes, "extra").GetValue(check));
 
             ((Button)page.Controls.Find("simpleButtonStart", true).Single()).PerformClick();
             Assert.False(plugin.TryDestroyUserControl());
