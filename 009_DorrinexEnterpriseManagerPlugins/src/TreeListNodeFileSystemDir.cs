@@ -2,6 +2,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System;
 using System.IO;
+using Dorrinex.EnterpriseManager.Foundation.Framework.Tools;
 
 namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
 {
@@ -33,9 +34,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
             //load data from root path - recursive build up if specified loadTree
             DirectoryInfo info;
             // An empty relative path means the node is the root itself.
-            if (!string.IsNullOrWhiteSpace(relativePath) ? Directory.Exists(Path.Combine(root, relativePath)) : Directory.Exists(root))
+            if (!string.IsNullOrWhiteSpace(relativePath) ? Directory.Exists(FileRoutines.ExistingPath(Path.Combine(root, relativePath))) : Directory.Exists(root))
             {
-                info = new DirectoryInfo(!string.IsNullOrWhiteSpace(relativePath) ? Path.Combine(root, relativePath) : root);
+                info = new DirectoryInfo(!string.IsNullOrWhiteSpace(relativePath) ? FileRoutines.ExistingPath(Path.Combine(root, relativePath)) : root);
                 this.Exists = true;
                 this.Name = info.Name;
                 this.Root = root;
@@ -68,7 +69,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         {
             bool loadResult = true;
             this.Size = 0;
-            DirectoryInfo info = new DirectoryInfo(this.FullName);
+            DirectoryInfo info = new DirectoryInfo(FileRoutines.ExistingPath(this.FullName));
             if (info.Exists)
             {
                 this.Exists = true;

@@ -33,9 +33,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 return;
             // Size, type and mandatory state are set only when the file exists; otherwise the name
             // is taken from the path.
-            if (File.Exists(Path.Combine(root, relativePath)))
+            if (File.Exists(FileRoutines.ExistingPath(Path.Combine(root, relativePath))))
             {
-                FileInfo info = new FileInfo(Path.Combine(root, relativePath));
+                FileInfo info = new FileInfo(FileRoutines.ExistingPath(Path.Combine(root, relativePath)));
                 this.Exists = true;
                 this.Name = info.Name;
                 this.Root = root;
@@ -75,7 +75,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         }
         public override bool RefreshData(ChildrenLoadMode mode)
         {
-            FileInfo info = new FileInfo(this.FullName);
+            FileInfo info = new FileInfo(FileRoutines.ExistingPath(this.FullName));
             if (info.Exists)
             {
                 this.Size = info.Length / 1024d;
@@ -99,7 +99,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         {
             if (Exists)
             {
-                FileInfo info = new FileInfo(this.FullName);
+                FileInfo info = new FileInfo(FileRoutines.ExistingPath(this.FullName));
                 if (info.Exists)
                     this.Size = info.Length / 1024d;
             }

@@ -76,6 +76,8 @@ namespace Dorrinex.EnterpriseManager.Tests
             Write(source, "extra\\Umsatz.rpt");
             DateTime lastYear = DateTime.Now.AddYears(-1);
             File.SetLastWriteTime(PathOf(source, "extra\\Umsatz.rpt"), lastYear);
+            // a folder with capitals is found too, as Windows finds it
+            Write(source, "extra\\Archiv2024\\Q1.Rpt");
             Write(source, "andere\\o.txt");
             Write(source, "dorrinex.exe.config", "<configuration><appSettings><add key=\"LmgUser\" value=\"anna\" /></appSettings></configuration>");
             Write(target, "dorrinex.exe.config", "<configuration />");
@@ -89,7 +91,7 @@ namespace Dorrinex.EnterpriseManager.Tests
 
             Assert.Equal("alt", File.ReadAllText(PathOf(target, "config\\a.ini")));
             Assert.Equal("neu", File.ReadAllText(PathOf(target, "config\\a(1).ini")));
-            foreach (var copied in new[] { "config\\sub\\b.ini", "internet-assistent\\isetup.ini", "daten\\d.txt", "cmsneu\\c.txt", "extra\\e.txt", "db\\objects.dat" })
+            foreach (var copied in new[] { "config\\sub\\b.ini", "internet-assistent\\isetup.ini", "daten\\d.txt", "cmsneu\\c.txt", "extra\\e.txt", "extra\\archiv2024\\q1.rpt", "db\\objects.dat" })
                 Assert.True(File.Exists(PathOf(target, copied)), copied);
             // the copy keeps the source file's time (the name arrives lower-cased, as MigrationBO writes it)
             Assert.Equal(lastYear, File.GetLastWriteTime(PathOf(target, "extra\\umsatz.rpt")));

@@ -74,9 +74,9 @@ namespace Dorrinex.EnterpriseManager.Foundation.Framework.Tools
     /// <summary>
     /// Der Pfad, unter dem die Datei steht: wie CopyFileEx unter Windows findet das Kopieren die Quelle auch in anderer
     /// Groß-/Kleinschreibung (der Datenumzug gibt die Pfade klein geschrieben), auf einem Dateisystem, das sie
-    /// unterscheidet, über die Einträge der Ordner.
+    /// unterscheidet, über die Einträge der Ordner. Die Knoten des Datenumzugs finden ihre Ordner und Dateien ebenso.
     /// </summary>
-    static string ExistingPath(string path)
+    public static string ExistingPath(string path)
     {
       path = path.Replace('\\', Path.DirectorySeparatorChar);
       string parent = Path.GetDirectoryName(path);
