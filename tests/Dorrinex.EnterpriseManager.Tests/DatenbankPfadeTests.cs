@@ -73,6 +73,9 @@ namespace Dorrinex.EnterpriseManager.Tests
                         selectButton.PerformClick();
                     }
                     Assert.Equal(inst + "\\archiv\\data", Field(page, "textEditDatapath"));
+                    // The bar shows the name of the database picked last in its box of 220 pixels.
+                    var nameBox = All(page).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Text == "Archiv");
+                    Assert.Equal(220, nameBox.Bounds.Width);
                     Assert.True(plugin.TryDestroyUserControl());
                 }
 

@@ -182,7 +182,7 @@ namespace DevExpress.XtraBars
 
     /// <summary>
     /// An editor in a bar: its caption and its value, in a drop-down list for a combo box item and
-    /// in a read-only text box with a button for a button edit item. As with an editor the user
+    /// in a box (Mono draws no text box in a bar) with a button for a button edit item. As with an editor the user
     /// opens, a user's choice (not a value set by code) raises the repository item's
     /// SelectedIndexChanged or ButtonClick, with an editor of the item as sender.
     /// </summary>
@@ -190,7 +190,7 @@ namespace DevExpress.XtraBars
     {
         private object _editValue;
         private ToolStripComboBox _combo;
-        private ToolStripTextBox _text;
+        private ToolStripLabel _text;
         private ToolStripButton _button;
 
         public RepositoryItem Edit { get; set; }
@@ -214,7 +214,7 @@ namespace DevExpress.XtraBars
                 yield return _combo;
                 yield break;
             }
-            _text = new ToolStripTextBox { ReadOnly = true, AutoSize = false, Width = width };
+            _text = new ToolStripLabel { AutoSize = false, Width = width, TextAlign = System.Drawing.ContentAlignment.MiddleLeft, BackColor = System.Drawing.SystemColors.Window };
             yield return _text;
             if (Edit is RepositoryItemButtonEdit buttonItem)
             {
