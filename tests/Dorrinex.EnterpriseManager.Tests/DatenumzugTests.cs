@@ -194,6 +194,11 @@ namespace Dorrinex.EnterpriseManager.Tests
             WaitFor(() => !cancel.Enabled);
             var grid = (DevExpress.XtraGrid.GridControl)page.Controls.Find("gridControlErrors", true).Single();
             Assert.Empty((System.Collections.IList)grid.DataSource);
+            // the error list's columns share its width by their Width (250, 500), as DevExpress's grid view does
+            var errorList = grid.Controls.OfType<DataGridView>().Single();
+            var errorColumns = errorList.Columns.Cast<DataGridViewColumn>().Select(c => c.Width).ToList();
+            Assert.InRange(errorList.ClientSize.Width - errorList.RowHeadersWidth - errorColumns.Sum(), 0, 3);
+            Assert.InRange(errorColumns[1] - 2 * errorColumns[0], -2, 2);
             var mainBar = (DevExpress.XtraEditors.ProgressBarControl)page.Controls.Find("progressBarMain", true).Single();
             Assert.True(mainBar.Maximum == 3 && mainBar.Position == 3, mainBar.Position + "/" + mainBar.Maximum);
             Assert.True(File.Exists(PathOf(target, "config\\a.ini")) && File.Exists(PathOf(target, "extra\\e.txt")));

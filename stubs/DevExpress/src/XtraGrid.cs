@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress WinForms grid (outside code, not available here): only the members
 // this product calls, written from its calls. The grid reads its rows from DataSource/DataMember
 // (a list, a BindingSource, or a member list of the BindingSource's current object) and shows them
-// read-only in a plain DataGridView: the main view's visible columns, and for an expanded master
+// read-only in a plain DataGridView: the main view's visible columns, which share its width by their
+// Width as DevExpress's grid view does by default, and for an expanded master
 // row the rows of its detail level (GridLevelNode.RelationName) below it, in the detail view's
 // columns. CustomColumnDisplayText and CustomDrawCell are raised for every cell it shows.
 using System;
@@ -174,8 +175,10 @@ namespace DevExpress.XtraGrid
             List<GridColumn> detailColumns = detail == null ? new List<GridColumn>() : detail.GetShownColumns(null);
             foreach (GridColumn column in masterColumns.Concat(detailColumns))
             {
-                DataGridViewTextBoxColumn gridColumn = new DataGridViewTextBoxColumn { HeaderText = column.Caption ?? column.FieldName, SortMode = DataGridViewColumnSortMode.NotSortable };
-                if (column.Width > 0) gridColumn.Width = column.Width;
+                // Beside a detail level the main view's columns take the width of their texts, the detail view's share the rest.
+                DataGridViewAutoSizeColumnMode mode = detailColumns.Count > 0 && masterColumns.Contains(column) ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.Fill;
+                DataGridViewTextBoxColumn gridColumn = new DataGridViewTextBoxColumn { HeaderText = column.Caption ?? column.FieldName, SortMode = DataGridViewColumnSortMode.NotSortable, AutoSizeMode = mode };
+                if (column.Width > 0) gridColumn.FillWeight = column.Width;
                 _grid.Columns.Add(gridColumn);
             }
             GridView masterGrid = master as GridView;
