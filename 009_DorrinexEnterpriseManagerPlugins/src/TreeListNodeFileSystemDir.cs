@@ -34,9 +34,10 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
             //load data from root path - recursive build up if specified loadTree
             DirectoryInfo info;
             // An empty relative path means the node is the root itself.
-            if (!string.IsNullOrWhiteSpace(relativePath) ? Directory.Exists(FileRoutines.ExistingPath(Path.Combine(root, relativePath))) : Directory.Exists(root))
+            string path = !string.IsNullOrWhiteSpace(relativePath) ? FileRoutines.ExistingPath(Path.Combine(root, relativePath)) : root;
+            if (Directory.Exists(path))
             {
-                info = new DirectoryInfo(!string.IsNullOrWhiteSpace(relativePath) ? FileRoutines.ExistingPath(Path.Combine(root, relativePath)) : root);
+                info = new DirectoryInfo(path);
                 this.Exists = true;
                 this.Name = info.Name;
                 this.Root = root;

@@ -33,9 +33,10 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 return;
             // Size, type and mandatory state are set only when the file exists; otherwise the name
             // is taken from the path.
-            if (File.Exists(FileRoutines.ExistingPath(Path.Combine(root, relativePath))))
+            string path = FileRoutines.ExistingPath(Path.Combine(root, relativePath));
+            if (File.Exists(path))
             {
-                FileInfo info = new FileInfo(FileRoutines.ExistingPath(Path.Combine(root, relativePath)));
+                FileInfo info = new FileInfo(path);
                 this.Exists = true;
                 this.Name = info.Name;
                 this.Root = root;
