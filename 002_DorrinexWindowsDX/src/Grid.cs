@@ -487,9 +487,8 @@ namespace Dorrinex.Windows.DX
 
             if (properties != null)
             {
-                // Missing properties count as writable. The Value property of ReadOnly is read
-                // directly.
-                retval = properties.ReadOnly.Value;
+                // Missing properties, and a ReadOnly flag that was never set, count as writable.
+                retval = properties.ReadOnly.GetValueOrDefault();
             }
 
             return retval;

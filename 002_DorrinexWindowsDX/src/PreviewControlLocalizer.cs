@@ -171,7 +171,7 @@ namespace Dorrinex.Windows.DX
                 case (PreviewStringId)67:
                     return "Excel Dokument";
                 case (PreviewStringId)68:
-                    return "Excel Document";
+                    return "Excel Dokument";
                 case (PreviewStringId)69:
                     return "Excel Dokument";
                 case (PreviewStringId)70:

@@ -701,11 +701,11 @@ namespace Dorrinex.Windows.DX
         {
             if (row is MultiEditorRow)
             {
-                // Only cells that are not read-only are cleared. ReadOnly.Value throws if it was
-                // never set.
+                // Only cells that are not read-only are cleared; an unset ReadOnly counts as
+                // writable.
                 foreach (MultiEditorRowProperties prop in (row as MultiEditorRow).PropertiesCollection)
                 {
-                    if (!prop.ReadOnly.Value)
+                    if (!prop.ReadOnly.GetValueOrDefault())
                     {
                         prop.Value = null;
                     }
@@ -713,9 +713,9 @@ namespace Dorrinex.Windows.DX
             }
             else
             {
-                // Category rows pass through this branch as well, so their properties need
-                // ReadOnly set.
-                if (!row.Properties.ReadOnly.Value)
+                // Category rows pass through this branch as well; AddCategory leaves their
+                // ReadOnly unset.
+                if (!row.Properties.ReadOnly.GetValueOrDefault())
                 {
                     row.Properties.Value = null;
                 }

@@ -81,8 +81,10 @@ namespace Dorrinex.EnterpriseManager.Tests
             var readOnly = helper.AddEditorRow(VGridHelper.EditorType.Text, "r", true, "b", "r", false, null, null);
             var multi = helper.AddMultiEditorRow("Name", false, "n", "m", false, Liste, false);
             helper.AddMultiEditorRow("Nr.", true, "1", "m", false, Liste, true);
+            var category = helper.AddCategory("Kategorie");
 
             helper.ClearGridRows();
+            Assert.False(new VGridRowHelper(helper.Grid, category).IsReadOnly(false)); // ReadOnly never set
 
             Assert.Null(editable.Properties.Value);
             Assert.Equal("b", readOnly.Properties.Value);
