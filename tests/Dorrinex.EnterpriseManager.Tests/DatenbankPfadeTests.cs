@@ -32,8 +32,9 @@ namespace Dorrinex.EnterpriseManager.Tests
         {
             string inst = NewInstallation(
                 "[ldb_Archiv]\r\nServerPath=<inst>\\archiv\\access\r\nAccessPath=<inst>\\archiv\\access\r\nDataPath=<inst>\\archiv\\data\r\n" +
+                // The standard database has a server path but no access path: its paths are found by the server path.
                 "[ldb_Standard Mandant]\r\nZMISDATA=<inst>\\daten\r\nServer=db1:5000\r\nServerPath=$(ZMISDATA)\\server\r\n" +
-                "AccessPath=$(ZMISDATA)\\access\r\nDataPath=$(ZMISDATA)\\data\r\nCMSPath=$(ZMISDATA)\\cms\r\nListPath=$(ZMISDATA)\\listen\r\n" +
+                "DataPath=$(ZMISDATA)\\data\r\nCMSPath=$(ZMISDATA)\\cms\r\nListPath=$(ZMISDATA)\\listen\r\n" +
                 "RechPath=$(ZMISDATA)\\rech\r\nDocPath=$(ZMISDATA)\\doc\r\nSteuPath=$(ZMISDATA)\\steuer\r\nScanPath=$(ZMISDATA)\\scan\r\n");
             string previous = EmtApplication.Instance.CurrentConfigurationName;
             try

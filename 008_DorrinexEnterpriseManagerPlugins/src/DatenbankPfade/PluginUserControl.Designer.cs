@@ -73,7 +73,8 @@ namespace Dorrinex.EnterpriseManager.Plugins.DatenbankPfade
 			this.labelControlWinword = new DevExpress.XtraEditors.LabelControl();
 			this.labelControlOutlook = new DevExpress.XtraEditors.LabelControl();
 			this.labelControlExcel = new DevExpress.XtraEditors.LabelControl();
-			this.barManager1 = new DevExpress.XtraBars.BarManager();
+			this.components = new System.ComponentModel.Container();
+			this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
 			this.bar3 = new DevExpress.XtraBars.Bar();
 			this.bar1 = new DevExpress.XtraBars.Bar();
 			this.barEditItemSelectedDbName = new DevExpress.XtraBars.BarEditItem();

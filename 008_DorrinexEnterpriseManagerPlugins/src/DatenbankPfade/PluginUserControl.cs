@@ -29,7 +29,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.DatenbankPfade
             
 			// An index of -1 means no database matched, so the path stays null and nothing is
 			// loaded.
-			_selectedDbPath = (sdx >= 0) ? DatenbankInfos[sdx].AccessPfad : null;
+			_selectedDbPath = (sdx >= 0) ? DatenbankInfos[sdx].ServerPfad : null;
             if (_selectedDbPath != null) //falls keine Datenbank definiert wird, muss der ausgewählte Pfad null sein.
             {
 				barEditItemSelectedDbName.EditValue = DatenbankInfos[sdx].Name;
