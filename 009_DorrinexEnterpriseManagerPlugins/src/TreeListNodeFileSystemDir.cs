@@ -81,6 +81,8 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 else
                     this.Size = 0;
             }
+            else
+                this.Exists = false;
             return loadResult;
         }
 
@@ -256,12 +258,12 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         public override List<TreeListNodeFileSystemItem> GetImmediateChildren()
         {
             List<TreeListNodeFileSystemItem> immediateChildren = new List<TreeListNodeFileSystemItem>();
-            foreach (TreeListNodeFileSystemDir dir in this.Children)
+            foreach (TreeListNodeFileSystemDir dir in this.Children.OfType<TreeListNodeFileSystemDir>())
                 immediateChildren.Add(dir);
-            DirectoryInfo info = new DirectoryInfo(this.FullName);
+            DirectoryInfo info = new DirectoryInfo(FileRoutines.ExistingPath(this.FullName));
             foreach (var file in info.EnumerateFiles())
             {
-                TreeListNodeFileSystemFile fileToAdd = new TreeListNodeFileSystemFile(this, this.Root, file.FullName);
+                TreeListNodeFileSystemFile fileToAdd = new TreeListNodeFileSystemFile(this, this.Root, GetRelativePath(this.Root, file.FullName));
                 immediateChildren.Add(fileToAdd);
             }      
             return immediateChildren;

@@ -93,7 +93,11 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 this.Type = shinfo.szTypeName;
             }
             else
+            {
                 this.Size = 0;
+                Exists = false;
+                this.Type = "";
+            }
             return true;
         }
         public override void ReloadSize()

@@ -126,13 +126,14 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
 
         private IEnumerable<TreeListNodeFileSystemItem> GetSelected(TreeListNodeFileSystemItems items)
         {
-            // A null Selection counts as selected here, so partially selected nodes are descended
-            // into.
+            // A null Selection counts as selected here, so partially selected nodes are returned
+            // too and descended into.
             foreach (var item in items.Cast<TreeListNodeFileSystemItem>().Where(item => item.Selected ?? true))
             {
-                return GetSelected(item.Children);
+                yield return item;
+                foreach (var child in GetSelected(item.Children))
+                    yield return child;
             }
-            return null;
         }
 
         public class LoadChildrenWorkerArgs

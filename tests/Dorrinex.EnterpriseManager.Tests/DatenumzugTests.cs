@@ -133,6 +133,22 @@ namespace Dorrinex.EnterpriseManager.Tests
             bo.Dispose();
         }
 
+        [Fact]
+        public void TreeNodes_ListImmediateChildrenOnce_ReturnSelectedItems()
+        {
+            string source = NewInstallation(), logDir = NewDir();
+            Write(source, "extra\\e.txt");
+            Write(source, "extra\\unter\\u.txt");
+            NewMigration(source, NewInstallation(), logDir).Dispose();
+            var extra = new TreeListNodeFileSystemDir(null, source, "extra", TreeListNodeFileSystemItem.ChildrenLoadMode.LoadTree);
+            // the loaded children hold the file already; it is listed once, by its path below the root
+            Assert.Equal(new[] { "extra\\unter", "extra\\e.txt" }, extra.GetImmediateChildren().Select(x => x.RelativePath));
+
+            var items = new TreeListNodeFileSystemItems { extra };
+            extra.Children.Single(x => x.Name == "unter").Selected = true;
+            Assert.Equal(new[] { "extra", "extra\\unter", "extra\\unter\\u.txt" }, items.GetSelectedItems().Select(x => x.RelativePath));
+        }
+
         private static void WaitFor(Func<bool> condition)
         {
             var end = DateTime.Now.AddSeconds(20);
