@@ -543,9 +543,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
 
             if (string.IsNullOrWhiteSpace(errorText))
             {
-                if (!string.IsNullOrWhiteSpace(trDataPath) || !TomainDeviantPaths[TomainPathType.DataPath].DirToCopy.FullName.ToUpper().Equals(trDataPath) ||
-                    !string.IsNullOrWhiteSpace(trCmsPath) || !TomainDeviantPaths[TomainPathType.CMSPath].DirToCopy.FullName.ToUpper().Equals(trCmsPath) ||
-                    !string.IsNullOrWhiteSpace(trAccessPath) || !TomainDeviantPaths[TomainPathType.AccessPath].DirToCopy.FullName.ToUpper().Equals(trAccessPath))
+                if (!string.IsNullOrWhiteSpace(trDataPath) || TomainDeviantPaths.ContainsKey(TomainPathType.DataPath) && !TomainDeviantPaths[TomainPathType.DataPath].DirToCopy.FullName.ToUpper().Equals(trDataPath) ||
+                    !string.IsNullOrWhiteSpace(trCmsPath) || TomainDeviantPaths.ContainsKey(TomainPathType.CMSPath) && !TomainDeviantPaths[TomainPathType.CMSPath].DirToCopy.FullName.ToUpper().Equals(trCmsPath) ||
+                    !string.IsNullOrWhiteSpace(trAccessPath) || TomainDeviantPaths.ContainsKey(TomainPathType.AccessPath) && !TomainDeviantPaths[TomainPathType.AccessPath].DirToCopy.FullName.ToUpper().Equals(trAccessPath))
                 {
                     return true;
                 }
@@ -1274,13 +1274,12 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         {
             string result = "";
 
-            // Mandatory size is recomputed from the tree each time, while the selected size is
-            // added to the existing value.
+            // Mandatory and selected sizes are recomputed from the trees each time.
             _mandatoryDirSizeToCopy = (ulong) Math.Round(MandatoryDirList.Size);
 
             if (SelectedDirList != null)
             {
-                _selectedDirSizeToCopy += (ulong)Math.Round(SelectedDirList.GetSelectedSize());
+                _selectedDirSizeToCopy = (ulong)Math.Round(SelectedDirList.GetSelectedSize());
             }
 
             _mandatoryFilesToCopy = GetFileCount(MandatoryDirList, false);

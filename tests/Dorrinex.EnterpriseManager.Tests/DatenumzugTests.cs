@@ -72,7 +72,7 @@ namespace Dorrinex.EnterpriseManager.Tests
             Write(source, "daten\\d.txt");
             Write(source, "daten\\remotecontrol\\datasetscheduledata.xml");
             Write(source, "cms\\c.txt");
-            Write(source, "extra\\e.txt");
+            Write(source, "extra\\e.txt", new string('x', 2048));
             Write(source, "extra\\Umsatz.rpt");
             DateTime lastYear = DateTime.Now.AddYears(-1);
             File.SetLastWriteTime(PathOf(source, "extra\\Umsatz.rpt"), lastYear);
@@ -87,6 +87,11 @@ namespace Dorrinex.EnterpriseManager.Tests
             bo.StopDorrinexServices = true;
             BackgroundWorker noWorker = null;
             Assert.True(bo.Validate(ref noWorker), string.Join("; ", bo.ErrorMessages.Select(x => x.Message)));
+            // checking again, as Starten does after Prüfen, counts the selection (2 KB) once
+            Assert.True(bo.Validate(ref noWorker));
+            Assert.Equal(2UL, bo.SelectedDirSizeToCopy);
+            // neither ini has a deviant data path, the CMS path is deviant
+            Assert.True(bo.CheckIfToMainSeparateItems("StandardDb", out string tomainErrors), tomainErrors);
             Assert.True(bo.MigrateAll(false, ref noWorker), string.Join("; ", bo.ErrorMessages.Select(x => x.Name + ": " + x.Message)));
 
             Assert.Equal("alt", File.ReadAllText(PathOf(target, "config\\a.ini")));
