@@ -125,6 +125,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
             "fastobjects server"
         };
 
+        // A service that has not reached the requested state after this time counts as failed.
+        private static readonly TimeSpan ServiceTimeout = TimeSpan.FromSeconds(30);
+
         private String _destinationDirPath = "";
         public String DestinationDirPath
         {
@@ -1563,9 +1566,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         }
 
         /// <summary>
-        /// Starts or stops one service and waits for the target state. Returns an empty string on
-        /// success, otherwise a message. A local host uses ServiceController; a remote host uses
-        /// WMI.
+        /// Starts or stops one service and waits for the target state, at most ServiceTimeout.
+        /// Returns an empty string on success, otherwise a message. A local host uses
+        /// ServiceController; a remote host uses WMI.
         /// </summary>
         private String ControlService(ServiceControl method, String serviceName, HostLoginData loginData)
         {
@@ -1580,7 +1583,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                     {
                         // FastObjects service names carry an instance suffix, so the first
                         // installed service starting with the given name is used.
-                        lookupServiceController = ServiceController.GetServices().FirstOrDefault(x => x.ServiceName.StartsWith(serviceName));
+                        lookupServiceController = ServiceController.GetServices().FirstOrDefault(x => x.ServiceName.StartsWith(serviceName, StringComparison.OrdinalIgnoreCase));
                     }
 
                     if (lookupServiceController == null)
@@ -1595,7 +1598,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                         if (lookupServiceController.Status != ServiceControllerStatus.Running)
                         {
                             lookupServiceController.Start();
-                            lookupServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                            lookupServiceController.WaitForStatus(ServiceControllerStatus.Running, ServiceTimeout);
                         }
                     }
                     else
@@ -1603,14 +1606,14 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                         if (lookupServiceController.Status != ServiceControllerStatus.Stopped)
                         {
                             lookupServiceController.Stop();
-                            lookupServiceController.WaitForStatus(ServiceControllerStatus.Stopped);
+                            lookupServiceController.WaitForStatus(ServiceControllerStatus.Stopped, ServiceTimeout);
                         }
                     }
                     lookupServiceController.Dispose();
                 }
-                catch (InvalidOperationException)
+                catch (InvalidOperationException exc) when ((exc.InnerException as Win32Exception)?.NativeErrorCode == 1060)
                 {
-                    // We need to continue if a service does not exist!
+                    // We need to continue if a service does not exist (ERROR_SERVICE_DOES_NOT_EXIST)!
                 }
                 catch (Exception exc)
                 {
@@ -1651,19 +1654,21 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                         foreach (ManagementObject serviceObject in searchCollection)
                         {
                             var actState = serviceObject.Properties["State"].Value.ToString();
+                            bool controlService = false;
                             if (method == ServiceControl.StartService)
                             {
                                 if (actState != "Running")
-                                    control = true;
+                                    controlService = true;
                             }
                             else
                             {
                                 if (actState != "Stopped")
-                                    control = true;
+                                    controlService = true;
                             }
 
-                            if (control)
+                            if (controlService)
                             {
+                                control = true;
                                 // The Win32_Service StartService and StopService methods return 0
                                 // on success and a status code otherwise. The codes handled below
                                 // follow that method's documented values.
@@ -1695,40 +1700,44 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                                             returnCode = "Unbekannter Fehler " + returnValue.ToString();
                                             break;
                                     }
-                                    returnCode = "Dienst \"" + serviceName + "\"";
+                                    returnCode = "Dienst \"" + serviceName + "\": " + returnCode;
                                 }
                             }
                         }
 
                         // Waits only when a control command was actually sent and its last return
-                        // value was 0.
+                        // value was 0, until every matched service is in the state or the time is up.
                         if (control && returnValue == 0)
                         {
                             bool controlExecuted = false;
+                            DateTime waitEnd = DateTime.Now + ServiceTimeout;
 
                             // Auf Ausführung warten
-                            while (!controlExecuted)
+                            while (!controlExecuted && DateTime.Now < waitEnd)
                             {
                                 searchCollection = searcher.Get();
                                 if (searchCollection.Count > 0)
                                 {
+                                    controlExecuted = true;
                                     foreach (ManagementObject serviceObject in searchCollection)
                                     {
                                         var actState = serviceObject.Properties["State"].Value.ToString();
                                         if (method == ServiceControl.StartService)
                                         {
-                                            if (actState == "Running")
-                                                controlExecuted = true;
+                                            if (actState != "Running")
+                                                controlExecuted = false;
                                         }
                                         else
                                         {
-                                            if (actState == "Stopped")
-                                                controlExecuted = true;
+                                            if (actState != "Stopped")
+                                                controlExecuted = false;
                                         }
                                     }
                                 }
                                 System.Threading.Thread.Sleep(1000);
                             }
+                            if (!controlExecuted)
+                                returnCode = "Dienst \"" + serviceName + "\": Zeitüberschreitung.";
                         }
                     }
                     else

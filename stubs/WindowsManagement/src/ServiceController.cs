@@ -1,8 +1,9 @@
 // Stand-in for System.ServiceProcess.ServiceController, which Mono does not implement: only the members
 // the product calls. This machine has no Windows services: GetServices is empty and a named service
 // does not exist, so its Status (and Start, Stop) throw InvalidOperationException as Windows does
-// for a missing service.
+// for a missing service, with the Win32 error 1060 (ERROR_SERVICE_DOES_NOT_EXIST) inside.
 using System;
+using System.ComponentModel;
 
 namespace System.ServiceProcess
 {
@@ -49,11 +50,16 @@ namespace System.ServiceProcess
             throw NotFound();
         }
 
+        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
+        {
+            throw NotFound();
+        }
+
         public void Dispose() { }
 
         private InvalidOperationException NotFound()
         {
-            return new InvalidOperationException(string.Format("Der Dienst {0} wurde auf dem Computer {1} nicht gefunden.", ServiceName, _machineName));
+            return new InvalidOperationException(string.Format("Der Dienst {0} wurde auf dem Computer {1} nicht gefunden.", ServiceName, _machineName), new Win32Exception(1060));
         }
     }
 }
