@@ -632,6 +632,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                             if (!string.IsNullOrWhiteSpace(sharePath))
                             {
                                 zmisData = zmisData.Replace(zmisDataTemp, sharePath);
+                                zmisDataValue = zmisData;
                             }
                             else
                             {
@@ -1537,7 +1538,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                     }
                 }
             }
-            catch (UnauthorizedAccessException) 
+            catch (Exception)
             {
                 result = "Fehler beim Beenden des Prozesses \"" + procName + "\". Überprüfen Sie bitte die Login-Daten und Zugangsrechte oder beenden den Prozess manuell.";
             }
@@ -1959,10 +1960,6 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
             // Each run writes to a new log. A log creation problem is recorded as a continuable
             // error instead of being shown in a dialog as in the constructor.
             _fileWriter = Application.Instance.LogfileProvider.CreateNewLogfileWriter(MigrationBO.LogFolderName, logFileType, ref logInfo, LogfileContentType.WithTimestamp);
-            if (logInfo != null)
-            {
-                ErrorMessages.Add(new ErrorMessage(ErrorMessage.ErrorPhase.Copy, ErrorMessage.ErrorType.EmtError, "", logInfo.Message, true));
-            }
 
             CopyWorker = copyWorker;
 
@@ -1981,6 +1978,10 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
             // Keeps the file totals from validation and clears only the errors and the progress
             // counters.
             Reset(false);
+            if (logInfo != null)
+            {
+                ErrorMessages.Add(new ErrorMessage(ErrorMessage.ErrorPhase.Copy, ErrorMessage.ErrorType.EmtError, "", logInfo.Message, true));
+            }
 
             int isNet;
             if (SourceLoginData.UncAccess != null)
@@ -2490,7 +2491,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                                                     result = false;
                                                 }
                                             }
-                                            this.ErrorMessages.Add(new ErrorMessage(ErrorMessage.ErrorPhase.Copy, ErrorMessage.ErrorType.SkippedFile, child.FullName, e.Message + " " + e.InnerException.Message, true));
+                                            this.ErrorMessages.Add(new ErrorMessage(ErrorMessage.ErrorPhase.Copy, ErrorMessage.ErrorType.SkippedFile, child.FullName, e.Message + (e.InnerException != null ? " " + e.InnerException.Message : ""), true));
                                         }
                                         catch (Exception e)
                                         {
