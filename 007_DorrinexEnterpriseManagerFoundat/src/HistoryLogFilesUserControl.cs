@@ -29,6 +29,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
         private ILogfileReader _loadedReader;
         private string _pluginName = "";
         private BackgroundWorker _workerRead;
+        private int _pendingView;
         private DateTime _startDate;
         private DateTime _endDate;
 
@@ -96,13 +97,15 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
             if (errorInfo != null)
             {
-                StandardMessageBox.Show(this, errorInfo.Message, errorInfo.Title, MessageBoxButtons.OK, errorInfo.Type == ErrorInfo.ErrorType.Warning ? MessageBoxIcon.Error : MessageBoxIcon.Warning);
+                StandardMessageBox.Show(this, errorInfo.Message, errorInfo.Title, MessageBoxButtons.OK, errorInfo.Type == ErrorInfo.ErrorType.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Error);
             }
 
             // Loading depends on the message, not on errorInfo being null. An errorInfo with a
-            // blank message still loads, and any real message disables the whole control instead.
+            // blank message still loads, and any real message disables the whole control instead
+            // until a reader loads again.
             if (string.IsNullOrWhiteSpace(errorInfo?.Message))
             {
+                this.Enabled = true;
                 this.barCheckItemCurrent.Checked = true;
                 this.barCheckItemHistory.Checked = false;
 
@@ -144,14 +147,15 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                 if (globalErrorInfo != null)
                 {
                     StandardMessageBox.Show(this, globalErrorInfo.Message, globalErrorInfo.Title, MessageBoxButtons.OK,
-                        globalErrorInfo.Type == ErrorInfo.ErrorType.Warning ? MessageBoxIcon.Error : MessageBoxIcon.Warning);
+                        globalErrorInfo.Type == ErrorInfo.ErrorType.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Error);
                 }
 
-                // errorInfo is passed back only when both the local and the global provider
-                // reported an error. Otherwise the caller sees null and goes on to load the log.
-                if (localInfo != null && globalErrorInfo != null)
+                // errorInfo is passed back when both the local and the global provider reported an
+                // error, or when neither returned a reader. Otherwise the caller sees null and goes
+                // on to load the log.
+                if ((localInfo != null && globalErrorInfo != null) || globalReader == null)
                 {
-                    errorInfo = globalErrorInfo;
+                    errorInfo = globalErrorInfo ?? localInfo;
                 }
 
                 return globalReader;
@@ -228,12 +232,15 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
             this.repositoryItemComboBoxTime.Items.AddRange(this._loadedReader.GetFilters());
             this.barStaticItemPeriod.Caption = "";
 
-            // A new worker is created for every load, and the handlers are attached to that
-            // instance only.
-            this._workerRead = new BackgroundWorker();
-            this._workerRead.DoWork += this.backgroundWorkerRead_DoWork;
-            this._workerRead.RunWorkerCompleted += this.backgroundWorkerTests_RunWorkerCompleted;
-            this._workerRead.WorkerReportsProgress = true;
+            // One worker is created on the first load and reused, so the reader is never changed
+            // by two threads at once.
+            if (this._workerRead == null)
+            {
+                this._workerRead = new BackgroundWorker();
+                this._workerRead.DoWork += this.backgroundWorkerRead_DoWork;
+                this._workerRead.RunWorkerCompleted += this.backgroundWorkerTests_RunWorkerCompleted;
+                this._workerRead.WorkerReportsProgress = true;
+            }
 
             if (!this._workerRead.IsBusy)
             {
@@ -244,6 +251,11 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                     this.LogProgressChanged(this, new LogfilesForm.LogProgressArgs(true));
                 }
                 this._workerRead.RunWorkerAsync(view);
+            }
+            else
+            {
+                // A view asked for while the worker is still reading is read when it has finished.
+                this._pendingView = view;
             }
         }
 
@@ -264,9 +276,9 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
                 e.Result = logErrorInfo;
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                e.Result = new ErrorInfo("Das Protokoll konnte nicht gelesen werden: " + ex.Message, "Protokoll", ErrorInfo.ErrorType.Exception);
             }
         }
 
@@ -282,6 +294,15 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
         /// </summary>
         private void backgroundWorkerTests_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A view asked for during the read replaces this result.
+            if (this._pendingView != 0)
+            {
+                var view = this._pendingView;
+                this._pendingView = 0;
+                this._workerRead.RunWorkerAsync(view);
+                return;
+            }
+
             if (e.Cancelled)
             {
                 StandardMessageBox.Show("Abgebrochen", "", MessageBoxButtons.OK, MessageBoxIcon.None);
@@ -342,7 +363,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
             if (e.Result is ErrorInfo logErrorInfo)
             {
-                StandardMessageBox.Show(this, logErrorInfo.Message, logErrorInfo.Title, MessageBoxButtons.OK, logErrorInfo.Type == ErrorInfo.ErrorType.Warning ? MessageBoxIcon.Error : MessageBoxIcon.Warning);
+                StandardMessageBox.Show(this, logErrorInfo.Message, logErrorInfo.Title, MessageBoxButtons.OK, logErrorInfo.Type == ErrorInfo.ErrorType.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Error);
             }
         }
 
@@ -422,7 +443,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
                 if (logErrorInfo != null)
                 {
-                    StandardMessageBox.Show(this, logErrorInfo.Message, logErrorInfo.Title, MessageBoxButtons.OK, logErrorInfo.Type == ErrorInfo.ErrorType.Warning ? MessageBoxIcon.Error : MessageBoxIcon.Warning);
+                    StandardMessageBox.Show(this, logErrorInfo.Message, logErrorInfo.Title, MessageBoxButtons.OK, logErrorInfo.Type == ErrorInfo.ErrorType.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Error);
                 }
             }
         }

@@ -79,6 +79,34 @@ namespace Dorrinex.EnterpriseManager.Tests
       return provider.SelectLogfiles(plugin, type).First().FullName;
     }
 
+    /// <summary>A reader that takes its time over a view, as a long log does, and counts the threads in it at once.</summary>
+    class SlowReader : ILogfileReader
+    {
+      public ILogfileReader Inner;
+      public int Running, MaxRunning;
+      public List<LogSection> LogContent => Inner.LogContent;
+      public string[] GetFilters() => Inner.GetFilters();
+      public ErrorInfo ChangeFilter(string filter, string startEnd) => Inner.ChangeFilter(filter, startEnd);
+
+      public ErrorInfo ChangeView(int view)
+      {
+        MaxRunning = Math.Max(MaxRunning, Interlocked.Increment(ref Running));
+        Thread.Sleep(200);
+        try { return Inner.ChangeView(view); } finally { Interlocked.Decrement(ref Running); }
+      }
+    }
+
+    class SlowProvider : LogfileProvider, ILogfileProvider
+    {
+      public readonly SlowReader Reader = new SlowReader();
+      public SlowProvider(string logPath) : base(logPath, new EMailConfig()) { }
+
+      ILogfileReader ILogfileProvider.CreateNewLogfileReader(string name, LogfileType type, out ErrorInfo errorInfo, LogfileContentType contentType)
+      {
+        return (Reader.Inner = CreateNewLogfileReader(name, type, out errorInfo, contentType)) == null ? null : Reader;
+      }
+    }
+
     static List<string> Names(TreeList tree, IEnumerable<DevExpress.XtraTreeList.Nodes.TreeListNode> nodes)
     {
       return nodes.Select(n => ((TreeItemNodeLogfile)tree.GetDataRecordByNode(n)).Name).ToList();
@@ -167,7 +195,7 @@ namespace Dorrinex.EnterpriseManager.Tests
     {
       using (var context = new TestThreadContext())
       {
-        var provider = new LogfileProvider(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), new EMailConfig());
+        var provider = new SlowProvider(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
         string old = WriteLog(provider, "PluginH", LogfileContentType.WithTimestamp, "alter Lauf");
         DateTime oldDay = DateTime.Today.AddDays(-10);
         string oldRun = File.ReadAllText(old).Replace(DateTime.Today.ToString("dd.MM.yyyy"), oldDay.ToString("dd.MM.yyyy"));
@@ -215,6 +243,22 @@ namespace Dorrinex.EnterpriseManager.Tests
 
           // the print preview is titled with the log and its view
           Assert.Equal(new[] { "PluginH - Historie" }, ModalDialogCloser.Run(() => print.PerformClick()));
+
+          // a view switch during a read: one read of the reader at a time, the last view asked for is shown
+          loading = true;
+          Get<BarCheckItem>(control, "barCheckItemCurrent").PerformClick();
+          Get<BarCheckItem>(control, "barCheckItemHistory").PerformClick();
+          context.Pump(() => !loading);
+          Assert.Equal(new[] { DateTime.Today, oldDay }, days());
+          Assert.Equal(1, provider.Reader.MaxRunning);
+
+          // a log that is not there disables the control; the next one that loads enables it again
+          Assert.Equal(new[] { "Protokoll" }, ModalDialogCloser.Run(() => control.SetNewReader("Fehlt", LogfileContentType.WithTimestamp, "", provider)));
+          Assert.False(control.Enabled);
+          loading = true;
+          control.SetNewReader("PluginH", LogfileContentType.WithTimestamp, "", provider);
+          Assert.True(control.Enabled);
+          context.Pump(() => !loading);
         }
       }
     }
