@@ -213,8 +213,6 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
         public void RefreshList()
         {
-            this.treeListLogfiles.BeginSort();
-
             TreeListNode focusedNode = this.treeListLogfiles.FocusedNode;
             // Without a focused node, the first top-level node serves as the anchor. With an empty
             // tree, nothing is reloaded at all.
@@ -224,6 +222,8 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
             }
             if (focusedNode != null)
             {
+                this.treeListLogfiles.BeginSort();
+
                 List<TreeListNode> expandedNodes = new List<TreeListNode>();
                 foreach (TreeListNode node in this.treeListLogfiles.Nodes)
                 {
@@ -237,6 +237,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                 // repainting the tree for every added group.
                 this.treeListLogfiles.BeginUpdate();
                 TreeItemLogfiles.Clear();
+                Logfiles.Clear();
                 if (!string.IsNullOrWhiteSpace(this._initialPlugin) && _initialType != LogfileContentType.Unknown)
                 {
                     LoadLogFileTree(_initialPlugin, _initialType);
@@ -435,10 +436,10 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                                 this.LogProgressChanged.Invoke(this, new LogfilesForm.LogProgressArgs(true));
                             }
 
-                            // The worker is created once and reused. BackgroundWorker throws
-                            // InvalidOperationException if RunWorkerAsync is called while it is
-                            // still busy.
-                            if (this._readWorker == null)
+                            // The worker is reused. While it is still busy (the key-up after a focus
+                            // change shows the node again) a new one reads, and the older read's
+                            // completion is dropped.
+                            if (this._readWorker == null || this._readWorker.IsBusy)
                             {
                                 this._readWorker = new BackgroundWorker();
                                 this._readWorker.DoWork += this._readWorker_DoWork;
@@ -467,6 +468,8 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                             // currently fills the panel. Otherwise only its reader is replaced.
                             if (this._historyLogFilesCtrl == null || (this.splitContainerControl1.Panel2.Controls.Count > 0 && !this.splitContainerControl1.Panel2.Controls[0].Name.Equals(this._historyLogFilesCtrl.Name)))
                             {
+                                // The one the memo replaced is no longer shown.
+                                this._historyLogFilesCtrl?.Dispose();
                                 if (parent != null)
                                 {
                                     this._historyLogFilesCtrl = new HistoryLogFilesUserControl(parent.Name, item.ContentType, item.Name, item.LogfileProvider);
@@ -502,9 +505,22 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
         private void _readWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (sender != this._readWorker)
+            {
+                return;
+            }
+
             // RunWorkerCompleted runs on the thread that started the worker, so the memo can be
-            // set directly. Result stays null when the argument was not a TreeItemNodeLogfile.
-            this.memoEditContent.Text = e.Result.ToString();
+            // set directly. Result stays null (an empty memo) when the argument was not a
+            // TreeItemNodeLogfile.
+            if (e.Error != null)
+            {
+                StandardMessageBox.Show(this, "Das Protokoll konnte nicht gelesen werden: " + e.Error.Message, "Protokoll", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
+            }
+            else
+            {
+                this.memoEditContent.Text = Convert.ToString(e.Result);
+            }
             
             if (this.LogProgressChanged != null)
             {
@@ -545,7 +561,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                     this.memoEditContent.Text = "";
                     if (ex != null)
                     {
-                        ex.AddMsg(result.Message);
+                        ex.AddMsg(result?.Message);
                     }
                     else
                     {
@@ -574,7 +590,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                                 ErrorInfo result2 = writer.Clear();
                                 if (info != null)
                                 {
-                                    info.AddMsg(result2.Message);
+                                    info.AddMsg(result2?.Message);
                                 }
                                 else
                                 {

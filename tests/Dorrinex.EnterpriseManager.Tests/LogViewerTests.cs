@@ -79,6 +79,11 @@ namespace Dorrinex.EnterpriseManager.Tests
       return provider.SelectLogfiles(plugin, type).First().FullName;
     }
 
+    static void KeyUp(Control control, Keys key)
+    {
+      typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+    }
+
     /// <summary>A reader that takes its time over a view, as a long log does, and counts the threads in it at once.</summary>
     class SlowReader : ILogfileReader
     {
@@ -146,6 +151,7 @@ namespace Dorrinex.EnterpriseManager.Tests
 
           // a file node shows its text; Leeren empties it, Löschen deletes it after the question
           tree.FocusedNode = tree.Nodes[0].Nodes[0];
+          KeyUp(tree, Keys.Down); // the arrow key's key-up shows the node again while it is read
           context.Pump(() => memo.Text.Contains("zweiter Lauf") && refresh.Enabled);
           Get<BarButtonItem>(control, "barButtonItemClear").PerformClick();
           Assert.Equal("", File.ReadAllText(second));
@@ -155,6 +161,12 @@ namespace Dorrinex.EnterpriseManager.Tests
           Assert.False(File.Exists(second));
           Assert.Equal(2, tree.Nodes[0].Nodes.Count);
           context.Pump(() => memo.Text.Contains("erster Lauf") && refresh.Enabled);
+          // a file held open by another program: the failed read is reported and the buttons come back
+          using (new FileStream(first, FileMode.Open, FileAccess.Read, FileShare.None))
+          {
+            captions = ModalDialogCloser.Run(() => { KeyUp(tree, Keys.Up); context.Pump(() => refresh.Enabled); });
+          }
+          Assert.Equal(new[] { "Protokoll" }, captions);
 
           // a server protocol opens in the history control (Löschen is on again once it is read) and may only be emptied
           tree.FocusedNode = tree.Nodes[2].Nodes[0];
