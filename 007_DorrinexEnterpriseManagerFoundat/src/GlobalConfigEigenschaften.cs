@@ -136,11 +136,12 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
       memoEditMailRecipients.Text = Configuration.MailConfig.Recipients;
       textEditMailSender.Text = Configuration.MailConfig.Sender;
       textEditMailserver.Text = Configuration.MailConfig.Host;
-      textEditMailPort.Text = Configuration.MailConfig.Port.ToString();
       textEditMailLogin.Text = Configuration.MailConfig.UserName;
       textEditMailPassword.Text = Configuration.MailConfig.GetDecryptedPassword();
       checkEditMailSecure.Checked = Configuration.MailConfig.Spa;
       checkEditMailSsl.Checked = Configuration.MailConfig.Tls;
+      // The port is set after the TLS checkbox, whose handler sets 587 or 25, so the loaded port is kept.
+      textEditMailPort.Text = Configuration.MailConfig.Port.ToString();
       // No separate flag is stored. The option counts as on whenever Headers holds non-blank text.
       checkEditMailAmazon.Checked = !string.IsNullOrWhiteSpace(Configuration.MailConfig.Headers);
       // The checkbox is set before the text so its handler, which clears the field when unchecked,

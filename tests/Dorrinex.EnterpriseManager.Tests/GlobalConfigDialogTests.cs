@@ -89,6 +89,15 @@ namespace Dorrinex.EnterpriseManager.Tests
         Assert.Contains("Diese E-Mail wurde automatisch erzeugt", Assert.Single(server.Mails()));
         form.Close();
       }
+
+      // a stored TLS port other than 587 is loaded as stored
+      var tls = new GlobalConfiguration();
+      tls.MailConfig.Tls = true;
+      tls.MailConfig.Port = 465;
+      using (var form = new GlobalConfigEigenschaften(tls))
+      {
+        Assert.Equal("465", Get<TextEdit>(form, "textEditMailPort").Text);
+      }
       config.MailConfig.Enabled = false;
       Application.Instance.ModeManager.ExtendedMode = false;
     }
