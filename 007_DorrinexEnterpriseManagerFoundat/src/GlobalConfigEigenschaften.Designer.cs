@@ -484,6 +484,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
       this.textEditMailPort.Size = new System.Drawing.Size(512, 20);
       this.textEditMailPort.TabIndex = 7;
       this.textEditMailPort.EditValueChanged += new System.EventHandler(this.edit_EditValueChanged);
+      this.textEditMailPort.Validating += new System.ComponentModel.CancelEventHandler(this.textEditMailPort_Validating);
       // 
       // checkEditMailSecure
       // 

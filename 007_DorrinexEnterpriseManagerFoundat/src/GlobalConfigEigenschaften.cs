@@ -364,6 +364,17 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
     }
 
+    private void textEditMailPort_Validating(object sender, CancelEventArgs e)
+    {
+      DevExpress.XtraEditors.TextEdit edit = sender as DevExpress.XtraEditors.TextEdit;
+      int port;
+      // SetupMailConfig parses the port whether mail is enabled or not.
+      if (edit != null && !int.TryParse(edit.Text, out port))
+      {
+        edit.ErrorText = "Bitte Port eingeben.";
+      }
+    }
+
     #endregion
 
 

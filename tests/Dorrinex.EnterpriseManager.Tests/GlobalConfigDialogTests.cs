@@ -64,7 +64,9 @@ namespace Dorrinex.EnterpriseManager.Tests
         Get<TextEdit>(form, "textEditMailSender").Text = "kein Absender";
         Get<MemoEdit>(form, "memoEditMailRecipients").Text = "admin@example.org;\r\nfalsch";
         Get<TextEdit>(form, "textEditMailserver").Text = "";
+        Get<TextEdit>(form, "textEditMailPort").Text = "";
         Save(form);
+        Assert.Equal("Bitte Port eingeben.", Get<TextEdit>(form, "textEditMailPort").ErrorText);
         Assert.Equal("Keine gültige E-Mail-Adresse", Get<TextEdit>(form, "textEditMailSender").ErrorText);
         Assert.Equal("Keine gültige/n E-Mail-Adresse/n: \r\nfalsch", Get<MemoEdit>(form, "memoEditMailRecipients").ErrorText);
         Assert.Equal("Bitte SMTP-Server-Adresse eingeben.", Get<TextEdit>(form, "textEditMailserver").ErrorText);
