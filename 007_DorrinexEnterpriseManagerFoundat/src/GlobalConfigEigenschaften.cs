@@ -105,11 +105,9 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
       }
       else
       {
-        // The log path and dashboard flag are loaded only outside host mode. In host mode the log
-        // path editor stays empty, so Save rejects it as not absolute and leaves LogFilePfad
-        // unchanged.
+        // The log path is loaded only outside host mode. In host mode the log path editor stays
+        // empty, so Save rejects it as not absolute and leaves LogFilePfad unchanged.
         buttonEditLogFilePath.EditValue = Configuration.LogFilePfad;
-        checkEditShowDashboard.Checked = Configuration.ShowDashboard;
 
         if (!Application.Instance.ModeManager.ExtendedMode)
         {
@@ -126,6 +124,8 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
         }
       }
       textEditDbLogPath.Text = Configuration.DatabaseLogFilePath;
+      // Loaded in host mode too, where it is hidden, so Save keeps the stored flag.
+      checkEditShowDashboard.Checked = Configuration.ShowDashboard;
 
       
 
