@@ -128,8 +128,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                     {
                         List<DatenbankInfo> infos = null;
 
-                        // A failure reading the configuration is swallowed, leaving the result
-                        // with an OK dialog result and an empty list.
+                        // A failure reading the configuration turns the dialog result into Abort.
                         try
                         {
                             if (includeCustom)
@@ -146,6 +145,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                         catch
                         {
                             infos = null;
+                            result.DialogResult = DialogResult.Abort;
                         }
                     }
                 }
@@ -193,6 +193,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                         catch
                         {
                             infos = null;
+                            result.DialogResult = DialogResult.Abort;
                         }
                     }
                 }
