@@ -45,11 +45,6 @@ namespace System.ServiceProcess
             throw NotFound();
         }
 
-        public void WaitForStatus(ServiceControllerStatus desiredStatus)
-        {
-            throw NotFound();
-        }
-
         public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
         {
             throw NotFound();
