@@ -41,10 +41,8 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
                     var installMode = WinApi.GetPrivateProfileString("ZMiS Setup", "InstallMode", "", _sourceFilePath);
                     if (!installMode.ToLower().Equals("single"))
                     {
-                        var schedulerHost = WinApi.GetPrivateProfileString("ZMiS Setup", "Scheduler Host", "", _sourceFilePath);
-                        SchedulerName = schedulerHost;
-                        var schedulerPort = WinApi.GetPrivateProfileString("ZMiS Setup", "Scheduler Port", "", _sourceFilePath);
-                        SchedulerPort = schedulerPort;
+                        SchedulerName = WinApi.GetPrivateProfileString("ZMiS Setup", "Scheduler Host", "", _sourceFilePath);
+                        SchedulerPort = WinApi.GetPrivateProfileString("ZMiS Setup", "Scheduler Port", "", _sourceFilePath);
                         // The default used when the key is missing follows the current GUI mode,
                         // not the mode passed to this instance: 1 (local update server) for
                         // stationary, 0 otherwise.
