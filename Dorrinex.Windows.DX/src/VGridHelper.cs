@@ -398,8 +398,7 @@ namespace Dorrinex.Windows.DX
         {
             // The caption also serves as the row name, so GetRow for date rows has to use the
             // caption.
-            var mainRow = new EditorRow { Name = caption };
-            var baseRow = mainRow;
+            var baseRow = new EditorRow { Name = caption };
             var helper = new VGridRowHelper(_grid, baseRow, EditorType.Date);
             helper.SetSingleCellMode();
             baseRow.Tag = helper;
@@ -423,8 +422,7 @@ namespace Dorrinex.Windows.DX
 
         public BaseRow AddDateTimeRow(string caption, bool readOnly, object value)
         {
-            var mainRow = new EditorRow { Name = caption };
-            var baseRow = mainRow;
+            var baseRow = new EditorRow { Name = caption };
             var helper = new VGridRowHelper(_grid, baseRow, EditorType.DateTime);
             helper.SetSingleCellMode();
             baseRow.Tag = helper;
@@ -458,9 +456,8 @@ namespace Dorrinex.Windows.DX
 
         public BaseRow AddEditorRow(RepositoryItem repositoryItem, string caption, bool readOnly, object value, string internalName, BaseRow parentRow)
         {
-            var mainRow = new EditorRow { Name = internalName };
+            var baseRow = new EditorRow { Name = internalName };
 
-            var baseRow = mainRow;
             var helper = new VGridRowHelper(_grid, baseRow, EditorType.Text);
             helper.SetSingleCellMode();
             baseRow.Tag = helper;
@@ -490,9 +487,8 @@ namespace Dorrinex.Windows.DX
         {
             PruefeEditorTyp(ref type, readOnly, selectList);
 
-            var mainRow = new EditorRow { Name = internalName };
+            var baseRow = new EditorRow { Name = internalName };
 
-            var baseRow = mainRow;
             var helper = new VGridRowHelper(_grid, baseRow, type);
             helper.SetSingleCellMode();
             baseRow.Tag = helper;
@@ -513,8 +509,7 @@ namespace Dorrinex.Windows.DX
         public BaseRow AddCheckedComboBoxRow(string caption, bool readOnly, string internalName,
             IList<string> selectList, IList<string> selectedValues, BaseRow parentRow)
         {
-            var mainRow = new EditorRow { Name = internalName };
-            var baseRow = mainRow;
+            var baseRow = new EditorRow { Name = internalName };
             var helper = new VGridRowHelper(_grid, baseRow, EditorType.Combo);
             helper.SetSingleCellMode();
             baseRow.Tag = helper;
@@ -568,11 +563,10 @@ namespace Dorrinex.Windows.DX
                 mainRow = new MultiEditorRow();
                 mainRow.Name = internalName;
 
-                var baseRow = mainRow;
-                var helper = new VGridRowHelper(_grid, baseRow, type);
-                int cellIndex = helper.AddZelle(Nummer, baseRow);
-                properties = baseRow.PropertiesCollection[cellIndex];
-                baseRow.Tag = helper;
+                var helper = new VGridRowHelper(_grid, mainRow, type);
+                int cellIndex = helper.AddZelle(Nummer, mainRow);
+                properties = mainRow.PropertiesCollection[cellIndex];
+                mainRow.Tag = helper;
             }
             else if (find.Row is MultiEditorRow)
             {
@@ -624,9 +618,8 @@ namespace Dorrinex.Windows.DX
         {
             PruefeEditorTyp(ref type, readOnly, selectList);
 
-            var mainRow = new EditorRow { Name = internalName };
+            var baseRow = new EditorRow { Name = internalName };
 
-            var baseRow = mainRow;
             var helper = new VGridRowHelper(_grid, baseRow, type);
             helper.SetSingleCellMode();
             baseRow.Tag = helper;
@@ -646,8 +639,7 @@ namespace Dorrinex.Windows.DX
 
         public BaseRow InsertDateRow(string caption, bool readOnly, object value, int pos)
         {
-            var mainRow = new EditorRow { Name = caption };
-            var baseRow = mainRow;
+            var baseRow = new EditorRow { Name = caption };
             var helper = new VGridRowHelper(_grid, baseRow, EditorType.Date);
             helper.SetSingleCellMode();
             baseRow.Tag = helper;
