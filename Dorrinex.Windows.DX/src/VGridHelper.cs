@@ -320,10 +320,9 @@ namespace Dorrinex.Windows.DX
                 if (properties != null)
                 {
                     updated = true;
-                    const EditorType type = EditorType.Combo;
                     // The editor is always built as a combo, or its fallback, from selectList. The
                     // cell value is left unchanged.
-                    properties.RowEdit = ErmittleEditor(type, properties.ReadOnly.Value, preventCustomEntries, selectList);
+                    properties.RowEdit = ErmittleEditor(EditorType.Combo, properties.ReadOnly.Value, preventCustomEntries, selectList);
                 }
             }            
             return updated;
@@ -413,8 +412,7 @@ namespace Dorrinex.Windows.DX
                     value = dtValue;
                 }
             }
-            const EditorType type = EditorType.Date;
-            SetRowProperties(caption, readOnly, value, false, null, type, baseRow.Properties);
+            SetRowProperties(caption, readOnly, value, false, null, EditorType.Date, baseRow.Properties);
 
             _grid.Rows.Add(baseRow);
             return baseRow;
@@ -437,8 +435,7 @@ namespace Dorrinex.Windows.DX
                     value = dtValue;
                 }
             }
-            const EditorType type = EditorType.DateTime;
-            SetRowProperties(caption, readOnly, value, false, null, type, baseRow.Properties);
+            SetRowProperties(caption, readOnly, value, false, null, EditorType.DateTime, baseRow.Properties);
 
             _grid.Rows.Add(baseRow);
             return baseRow;
@@ -652,8 +649,7 @@ namespace Dorrinex.Windows.DX
                     value = dtValue;
                 }
             }
-            const EditorType type = EditorType.Date;
-            SetRowProperties(caption, readOnly, value, false, null, type, baseRow.Properties);                        
+            SetRowProperties(caption, readOnly, value, false, null, EditorType.Date, baseRow.Properties);                        
 
             _grid.Rows.Insert(baseRow, pos);
             return baseRow;
