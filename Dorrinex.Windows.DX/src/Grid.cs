@@ -413,10 +413,9 @@ namespace Dorrinex.Windows.DX
                     // it, which shifts the name cell to 1.
                     _NameCellIndex = 1;
 
-                    MultiEditorRowProperties props = new MultiEditorRowProperties();
                     // _NummerCellIndex is 0 here, so this inserts at the front of the row's cell
                     // list.
-                    row.PropertiesCollection.Insert(_NummerCellIndex, props);
+                    row.PropertiesCollection.Insert(_NummerCellIndex, new MultiEditorRowProperties());
                 }
             }
 

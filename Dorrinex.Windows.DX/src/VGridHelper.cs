@@ -297,8 +297,7 @@ namespace Dorrinex.Windows.DX
                 bool state = selectedValues.Contains(item);
                 editor.Items.Add(item, state);
             }
-            var selectedValue = editor.GetCheckedItems();
-            properties.Value = selectedValue;
+            properties.Value = editor.GetCheckedItems();
         }
 
         ///<summary>
@@ -345,8 +344,7 @@ namespace Dorrinex.Windows.DX
 
         public void ClearGridRows()
         {
-            var op = new ClearRowsOperation();
-            _grid.RowsIterator.DoOperation(op);
+            _grid.RowsIterator.DoOperation(new ClearRowsOperation());
         }
 
         public BaseRow GetRow(string internalName)
@@ -520,8 +518,7 @@ namespace Dorrinex.Windows.DX
                 editor.Items.Add(item, state);
             }
             editor.ShowPopupCloseButton = false;
-            var selectedValue = editor.GetCheckedItems();
-            baseRow.Properties.Value = selectedValue;
+            baseRow.Properties.Value = editor.GetCheckedItems();
             editor.PopupSizeable = true;
             _grid.RepositoryItems.Add(editor);
             baseRow.Properties.RowEdit = editor;
