@@ -99,7 +99,7 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
 			// None gives an empty string; other values give the upper-cased name, e.g. WacDaten
 			// becomes "WACDATEN". An undefined value makes Enum.GetName return null, so ToUpper
 			// throws.
-			if (dest != 0)
+			if (dest != Destination.None)
 			{
 				result = Enum.GetName(typeof(Destination), dest).ToUpper();
 			}
