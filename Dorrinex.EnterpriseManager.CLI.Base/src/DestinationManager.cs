@@ -34,7 +34,7 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
 			if (pManager != null)
 			{
 				pManager->Destruct();
-				NativeHeap.Delete((void*)pManager, 292u);
+				NativeHeap.Delete(pManager, 292u);
 			}
 			// Cleared after release so a second Dispose does nothing.
 			_pManager = null;
