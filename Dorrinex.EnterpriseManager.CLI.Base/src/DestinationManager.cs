@@ -34,7 +34,7 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
 			if (pManager != null)
 			{
 				pManager->Destruct();
-				NativeHeap.Delete(pManager, 292u);
+				NativeHeap.Delete(pManager, (uint)sizeof(CDestinationManager));
 			}
 			// Cleared after release so a second Dispose does nothing.
 			_pManager = null;
