@@ -75,7 +75,7 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
 			CDestinationManager* pManager = _pManager;
 			if (pManager != null)
 			{
-				bool result = (pManager->m_Embedded != 0) ? true : false;
+				bool result = pManager->m_Embedded != 0;
 				GC.KeepAlive(this);
 				return result;
 			}
