@@ -61,9 +61,9 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
                 using var sc = new StringConvert(parameter);
 				using var sc2 = new StringConvert(pManager->GetParsedDestination(sc.NativeCharPtr));
 				// Copied to a managed string before sc2 is disposed at scope end.
-				string @string = sc2.ToString();
+				string result = sc2.ToString();
 				GC.KeepAlive(this);
-				return @string;
+				return result;
 			}
 			GC.KeepAlive(this);
 			return null;
