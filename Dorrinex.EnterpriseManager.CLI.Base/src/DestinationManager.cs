@@ -1,4 +1,3 @@
-using Dorrinex.EnterpriseManager.CLI.Base;
 using System;
 using System.Runtime.InteropServices;
 
