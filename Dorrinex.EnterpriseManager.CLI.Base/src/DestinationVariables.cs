@@ -62,7 +62,7 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
 				{
 					_values["ZMISDATA"] = "$(ZMIS)";
 				}
-				if (IsPath(Parse("$(AccessPath)"), Parse(dbpath)) || IsPath(Parse("$(ServerPath)"), Parse(dbpath)))
+				if (IsSameFolder(Parse("$(AccessPath)"), Parse(dbpath)) || IsSameFolder(Parse("$(ServerPath)"), Parse(dbpath)))
 				{
 					return;
 				}
@@ -98,7 +98,7 @@ namespace Dorrinex.EnterpriseManager.CLI.Base
 		}
 
 		// The same folder whichever separator each path is written with.
-		private static bool IsPath(string path, string dbpath)
+		private static bool IsSameFolder(string path, string dbpath)
 		{
 			Func<string, string> folder = p => p.Replace('\\', '/').TrimEnd('/');
 			return path != "" && string.Equals(folder(path), folder(dbpath), StringComparison.OrdinalIgnoreCase);
