@@ -15,7 +15,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.IniSettings
     [ExportMetadata("Name", @"DORRINEX-Installation\DORRINEX-Optionen")]
     [ExportMetadata("Type", "IniSettings")]
     [ExportMetadata("Info", "Anwendungseinstellungen")]
-    [ExportMetadata("Order", (Int32)2)]
+    [ExportMetadata("Order", 2)]
     [Export(typeof(IEnterpriseManagerPlugin))]
     class IniSettings : IEnterpriseManagerPlugin
     {
