@@ -238,7 +238,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
             {
                 this._workerRead = new BackgroundWorker();
                 this._workerRead.DoWork += this.backgroundWorkerRead_DoWork;
-                this._workerRead.RunWorkerCompleted += this.backgroundWorkerTests_RunWorkerCompleted;
+                this._workerRead.RunWorkerCompleted += this.backgroundWorkerRead_RunWorkerCompleted;
                 this._workerRead.WorkerReportsProgress = true;
             }
 
@@ -285,14 +285,14 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
         /// <summary>
         /// für Fortschritt
         /// </summary>
-        private void backgroundWorkerTests_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void backgroundWorkerRead_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
         }
 
         /// <summary>
         /// Nach dem erstellen der log's Daten in
         /// </summary>
-        private void backgroundWorkerTests_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void backgroundWorkerRead_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // A view asked for during the read replaces this result.
             if (this._pendingView != 0)
