@@ -557,13 +557,13 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                         {
                             // For a detail view, SourceRow is the master LogSection row, i.e. the
                             // day this entry is grouped under.
-                            var masterView = view.SourceRow as LogSection;
+                            var masterSection = view.SourceRow as LogSection;
 
-                            if (masterView != null)
+                            if (masterSection != null)
                             {
                                 // Only entries whose date differs from their day section get a
                                 // date suffix, e.g. "13:05:09 (dd.MM.yyyy)" with the date filled in.
-                                if (row.GetDateTime().Date.CompareTo(masterView.GetDateTime().Date) != 0)
+                                if (row.GetDateTime().Date.CompareTo(masterSection.GetDateTime().Date) != 0)
                                 {
                                     e.DisplayText =
                                         row.GetDateTime().ToString(this.colTime.DisplayFormat.FormatString.Replace("hh", "HH") + " (dd.MM.yyyy)");
