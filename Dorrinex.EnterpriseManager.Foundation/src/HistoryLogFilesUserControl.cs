@@ -486,9 +486,9 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
             // This is the default value of the Mail clients key. It is null when the key is absent
             // and empty when no default client is set, and in both cases the e-mail command is
             // hidden.
-            var path = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Clients\Mail", "", "");
+            var mailClient = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Clients\Mail", "", "");
 
-            if (path == null || string.IsNullOrEmpty(path.ToString()))
+            if (mailClient == null || string.IsNullOrEmpty(mailClient.ToString()))
             {
                 if (print.GetCommandVisibility(DevExpress.XtraPrinting.PrintingSystemCommand.SendEmailX) != DevExpress.XtraPrinting.CommandVisibility.None)
                 {
