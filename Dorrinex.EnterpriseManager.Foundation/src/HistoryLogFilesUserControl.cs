@@ -269,12 +269,9 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                 //Arbeitsschritt
                 var arg = Convert.ToInt32(e.Argument);
 
-                ErrorInfo logErrorInfo = null;
                 // ChangeView runs on the worker thread. Its ErrorInfo travels through e.Result and
                 // is shown on the UI thread after the grid has been refreshed.
-                logErrorInfo = this._loadedReader.ChangeView(arg);
-
-                e.Result = logErrorInfo;
+                e.Result = this._loadedReader.ChangeView(arg);
             }
             catch (Exception ex)
             {
@@ -422,9 +419,8 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
                 this.gridControlLogEntries.BeginUpdate();
                 this.gridViewSections.BeginSort();
-                ErrorInfo logErrorInfo = null;
                 // Unlike ChangeView, ChangeFilter runs synchronously on the UI thread.
-                logErrorInfo = this._loadedReader.ChangeFilter(combo.SelectedItem.ToString(), startEndTime);
+                ErrorInfo logErrorInfo = this._loadedReader.ChangeFilter(combo.SelectedItem.ToString(), startEndTime);
 
                 this.gridControlLogEntries.DataSource = null;
                 this.gridControlLogEntries.DataSource = this._loadedReader.LogContent;
