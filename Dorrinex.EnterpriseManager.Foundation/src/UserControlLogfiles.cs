@@ -381,9 +381,8 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
         private void treeListLogfiles_KeyUp(object sender, KeyEventArgs e)
         {
-            // 40 and 38 are the Keys values of Down and Up. Only arrow navigation onto a file node
-            // reloads the content from here.
-            if (e.KeyValue == 40 || e.KeyValue == 38)
+            // Only arrow navigation onto a file node reloads the content from here.
+            if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
             {
                 TreeList tree = sender as TreeList;
                 if (tree != null && tree.FocusedNode != null)
