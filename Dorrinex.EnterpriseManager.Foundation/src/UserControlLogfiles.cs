@@ -579,7 +579,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                     foreach (TreeItemNodeLogfile item in node.Children)
                     {
                         DialogResult result = StandardMessageBox.Show(this, string.Format("Soll das Protokoll \"{0}\" geleert werden?", item.Name), "Protokoll leeren", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
-                        bool isOk = false;
+                        bool isCancelled = false;
                         ErrorInfo info = null;
                         switch (result)
                         {
@@ -602,12 +602,12 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                                 }
                                 break;
                             case DialogResult.Cancel:
-                                isOk = true;
+                                isCancelled = true;
                                 break;
                             default:
                                 break;
                         }
-                        if (isOk)
+                        if (isCancelled)
                         {
                             return;
                         }
