@@ -586,14 +586,14 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                             case DialogResult.Yes:
                                 ILogfileProvider provider = item.LogfileProvider == null ? Application.Instance.LogfileProvider : item.LogfileProvider; 
                                 ILogfileWriter writer = provider.CreateNewLogfileWriter(item.Path, Application.Instance.LogfileProvider.GetTypeFromContentType(item.ContentType), ref info, item.ContentType);
-                                ErrorInfo result2 = writer.Clear();
+                                ErrorInfo clearResult = writer.Clear();
                                 if (info != null)
                                 {
-                                    info.AddMsg(result2?.Message);
+                                    info.AddMsg(clearResult?.Message);
                                 }
                                 else
                                 {
-                                    info = result2;
+                                    info = clearResult;
                                 }
                                 
                                 if (info != null)
