@@ -93,8 +93,8 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                     if (result.DialogResult == DialogResult.OK)
                     {
                         // The file's folder is used for both path fields of the main entry.
-                        string dCommonapp = System.IO.Path.GetDirectoryName(dlg.FileName);
-                        result.SelectedDbs.Add((new DatenbankInfo(-1, new DatenbankHaupteintrag(-1, dlg.FileName, "LOCAL", dCommonapp, dCommonapp, ""), "", "", dlg.FileName, true, false)));
+                        string databaseFolder = System.IO.Path.GetDirectoryName(dlg.FileName);
+                        result.SelectedDbs.Add((new DatenbankInfo(-1, new DatenbankHaupteintrag(-1, dlg.FileName, "LOCAL", databaseFolder, databaseFolder, ""), "", "", dlg.FileName, true, false)));
                     }
                 }
             }
