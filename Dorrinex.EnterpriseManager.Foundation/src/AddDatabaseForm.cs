@@ -214,15 +214,15 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
         /// </summary>
         private void buttonEditServerPath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            var tmp = sender as ButtonEdit;
-            if (tmp != null)
+            var buttonEdit = sender as ButtonEdit;
+            if (buttonEdit != null)
             {
-                var tmpOdg = new System.Windows.Forms.OpenFileDialog();
-                tmpOdg.Filter = "Datenbankdateien (*.dat)|*.dat";
-                tmpOdg.CheckFileExists = true;
-                if (tmpOdg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                var openFileDialog = new System.Windows.Forms.OpenFileDialog();
+                openFileDialog.Filter = "Datenbankdateien (*.dat)|*.dat";
+                openFileDialog.CheckFileExists = true;
+                if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    tmp.Text = System.IO.Path.GetDirectoryName(tmpOdg.FileName);
+                    buttonEdit.Text = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                 }
             }
         }
