@@ -85,11 +85,11 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
                 this.textEditName.Text = Database.Name;
                 // ServerName is stored as "server:port", e.g. "host:6001" gives "host" and "6001".
                 // Without a colon the port field keeps its designer default of 6001.
-                var tmpServername = Database.ServerName.Split(':');
-                this.textEditServer.Text = tmpServername[0];
-                if (tmpServername.Length > 1)
+                var serverAndPort = Database.ServerName.Split(':');
+                this.textEditServer.Text = serverAndPort[0];
+                if (serverAndPort.Length > 1)
                 {
-                    this.textEditPort.Text = tmpServername[1];
+                    this.textEditPort.Text = serverAndPort[1];
                 }
                 this.buttonEditServerPath.Text = Database.ServerPfad;
                 this.buttonEditAccessPath.Text = Database.AccessPfad;
