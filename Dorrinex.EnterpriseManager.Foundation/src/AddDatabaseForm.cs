@@ -164,12 +164,12 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
 
                         // Each path is converted to UNC form when possible. An empty result falls
                         // back to the text as typed.
-                        var tmpPath1 = AppTools.GetUNCFromPath(this.buttonEditServerPath.Text);
-                        var serverPath = string.IsNullOrEmpty(tmpPath1) == false ? tmpPath1 : this.buttonEditServerPath.Text;
-                        tmpPath1 = AppTools.GetUNCFromPath(this.buttonEditAccessPath.Text);
-                        var newAccessPath = string.IsNullOrEmpty(tmpPath1) == false ? tmpPath1 : this.buttonEditAccessPath.Text;
-                        tmpPath1 = AppTools.GetUNCFromPath(this.buttonEditDataPath.Text);
-                        var dataPath = string.IsNullOrEmpty(tmpPath1) == false ? tmpPath1 : this.buttonEditDataPath.Text;
+                        var uncPath = AppTools.GetUNCFromPath(this.buttonEditServerPath.Text);
+                        var serverPath = string.IsNullOrEmpty(uncPath) == false ? uncPath : this.buttonEditServerPath.Text;
+                        uncPath = AppTools.GetUNCFromPath(this.buttonEditAccessPath.Text);
+                        var newAccessPath = string.IsNullOrEmpty(uncPath) == false ? uncPath : this.buttonEditAccessPath.Text;
+                        uncPath = AppTools.GetUNCFromPath(this.buttonEditDataPath.Text);
+                        var dataPath = string.IsNullOrEmpty(uncPath) == false ? uncPath : this.buttonEditDataPath.Text;
 
                         // An entry being re-saved with its own access path (compared
                         // case-insensitively) would match itself, so the duplicate search runs
