@@ -14,12 +14,12 @@ namespace Dorrinex.EnterpriseManager.Foundation.UI
         {
             public delegate Rectangle GetLocationRect();
 
-            public Step(uint number, string name, string text, GetLocationRect getLocationLoc)
+            public Step(uint number, string name, string text, GetLocationRect getShowLocation)
             {
                 Number = number;
                 Name = name;
                 Text = text;
-                GetShowLocation = getLocationLoc;
+                GetShowLocation = getShowLocation;
             }
 
             public uint Number { get; set; }
