@@ -1288,7 +1288,6 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
 
             _mandatoryFilesToCopy = GetFileCount(MandatoryDirList, false);
 
-            ulong tempCount = 0;
             if (TomainDeviantPaths != null)
             {
                 // Files of deviant tomain trees are counted as mandatory, because those trees are
@@ -1297,8 +1296,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 {
                     if (tp.Value.DirToCopy != null)
                     {
-                        tempCount = GetFileCount(tp.Value.DirToCopy, false);
-                        _mandatoryFilesToCopy += tempCount;
+                        _mandatoryFilesToCopy += GetFileCount(tp.Value.DirToCopy, false);
                     }
                 }
             }
@@ -1376,8 +1374,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                     // Blacklisted folders are skipped together with their whole subtree.
                     if (child is TreeListNodeFileSystemDir && !BlackList.Contains(child.RelativePath + @"\"))
                     {
-                        ulong i = GetFileCount((child as TreeListNodeFileSystemDir), onlySelected);
-                        tempCount = tempCount + i;
+                        tempCount = tempCount + GetFileCount((child as TreeListNodeFileSystemDir), onlySelected);
                     }
                     else if (child is TreeListNodeFileSystemFile && !BlackList.Contains(child.RelativePath))
                     {
