@@ -290,7 +290,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         }
         private IEnumerable<TreeListNodeFileSystemItem> GetSelected(TreeListNodeFileSystemItems items)
         {
-            foreach (var item in items.Cast<TreeListNodeFileSystemItem>().Where(item => item.Selected ?? true))
+            foreach (var item in items.Where(item => item.Selected ?? true))
             {
                 return GetSelected(item.Children);
             }

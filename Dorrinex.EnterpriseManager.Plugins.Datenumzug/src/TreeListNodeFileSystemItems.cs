@@ -101,7 +101,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 }
                 // Without files, a new list of directories is built on each call instead of
                 // handing over the live child list.
-                info.Children = node.Children.Cast<TreeListNodeFileSystemItem>().Where(dir => dir is TreeListNodeFileSystemDir).ToList();
+                info.Children = node.Children.Where(dir => dir is TreeListNodeFileSystemDir).ToList();
             }
         }
 
@@ -128,7 +128,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
         {
             // A null Selection counts as selected here, so partially selected nodes are returned
             // too and descended into.
-            foreach (var item in items.Cast<TreeListNodeFileSystemItem>().Where(item => item.Selected ?? true))
+            foreach (var item in items.Where(item => item.Selected ?? true))
             {
                 yield return item;
                 foreach (var child in GetSelected(item.Children))
