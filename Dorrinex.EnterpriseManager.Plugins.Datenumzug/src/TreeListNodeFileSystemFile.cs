@@ -52,7 +52,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 // without opening the file.
                 uFlags = WinApi.SHGFI.SHGFI_TYPENAME | WinApi.SHGFI.SHGFI_USEFILEATTRIBUTES;
                 WinApi.SHGetFileInfo(this.FullName,
-                128,
+                (uint)FileAttributes.Normal,
                 ref shinfo,
                 (uint)Marshal.SizeOf(shinfo),
                 (uint)uFlags);
@@ -86,7 +86,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 WinApi.SHGFI uFlags;
                 uFlags = WinApi.SHGFI.SHGFI_TYPENAME | WinApi.SHGFI.SHGFI_USEFILEATTRIBUTES;
                 WinApi.SHGetFileInfo(this.FullName,
-                128,
+                (uint)FileAttributes.Normal,
                 ref shinfo,
                 (uint)Marshal.SizeOf(shinfo),
                 (uint)uFlags);
