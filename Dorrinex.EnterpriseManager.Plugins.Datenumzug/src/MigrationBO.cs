@@ -308,7 +308,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
             @"vorlagen\"
         };
 
-        public static Dictionary<TomainPathType, String> MandatoryToMainPathsList = new Dictionary<TomainPathType, String>
+        public static Dictionary<TomainPathType, String> MandatoryToMainPaths = new Dictionary<TomainPathType, String>
         {
             { TomainPathType.CMSPath, "cms\\" },
             { TomainPathType.DataPath, "daten\\" },
@@ -414,9 +414,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
             if (MandatoryNameList.Contains((relativePath.ToLower() + @"\")) || MandatoryNameList.Contains(relativePath.ToLower()))
                 return true;
 
-            foreach (var value in MandatoryToMainPathsList)
+            foreach (var value in MandatoryToMainPaths)
             {
-                if (MandatoryToMainPathsList[value.Key].ToLower().Equals(relativePath.ToLower() + @"\") || MandatoryToMainPathsList[value.Key].ToLower().Equals(relativePath.ToLower()))
+                if (MandatoryToMainPaths[value.Key].ToLower().Equals(relativePath.ToLower() + @"\") || MandatoryToMainPaths[value.Key].ToLower().Equals(relativePath.ToLower()))
                     return true;
             }
 
@@ -1809,7 +1809,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                 AddItemByPath(ref tempMandatoryNode, path, true, false);
             }
 
-            foreach (var path in MandatoryToMainPathsList)
+            foreach (var path in MandatoryToMainPaths)
             {
                 bool deviant = false;
                 if (TomainDeviantPaths != null && TomainDeviantPaths.ContainsKey(path.Key) && TomainDeviantPaths[path.Key].DirToCopy != null)
@@ -2137,7 +2137,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                             // A deviant tree goes to the path named in the destination tomain.ini.
                             // Without one it goes to the standard folder of that path under the
                             // destination root, for example "daten\" for DataPath.
-                            CopyFiles(tp.Value.DirToCopy, !string.IsNullOrWhiteSpace(tp.Value.DestinationPath) ? tp.Value.DestinationPath : Path.Combine(DestinationDirPath, MandatoryToMainPathsList[tp.Key]), retryNotCopiedFiles, true);
+                            CopyFiles(tp.Value.DirToCopy, !string.IsNullOrWhiteSpace(tp.Value.DestinationPath) ? tp.Value.DestinationPath : Path.Combine(DestinationDirPath, MandatoryToMainPaths[tp.Key]), retryNotCopiedFiles, true);
                         }
                     }
 
