@@ -2410,15 +2410,15 @@ namespace Dorrinex.EnterpriseManager.Plugins.Datenumzug
                                         // Recurses with the same destinationRoot. Each child
                                         // builds its own target from its relative path, which is
                                         // why the redirect above applies per folder.
-                                        int i = CopyFiles(child as TreeListNodeFileSystemDir, destinationRoot, onlyNotCopied, completeTree);
+                                        int copiedInFolder = CopyFiles(child as TreeListNodeFileSystemDir, destinationRoot, onlyNotCopied, completeTree);
 
                                         // Only top-level folders, whose relative path has no
                                         // backslash, are logged with their file count, to keep the
                                         // log short.
                                         if (child.RelativePath.Count(x => x == '\\') == 0)
-                                            _fileWriter.WriteLine("Ordner kopiert: " + child.FullName + ", Anzahl Dateien: " + i.ToString());
+                                            _fileWriter.WriteLine("Ordner kopiert: " + child.FullName + ", Anzahl Dateien: " + copiedInFolder.ToString());
 
-                                        copied = copied + i;
+                                        copied = copied + copiedInFolder;
                                     }
                                     catch (UnauthorizedAccessException e)
                                     {
