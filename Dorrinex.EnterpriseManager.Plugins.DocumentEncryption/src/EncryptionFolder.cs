@@ -50,9 +50,9 @@ namespace Dorrinex.EnterpriseManager.Plugins.DocumentEncryption
             this.ErrMessages.Clear();
             try
             {
-                var parentInfo = new DirectoryInfo(this.FolderPath);
+                var folderInfo = new DirectoryInfo(this.FolderPath);
                 // Example: ...\portal\12\reports gives the Name "12\reports".
-                this.Name = System.IO.Path.Combine(parentInfo.Parent.Name, parentInfo.Name);
+                this.Name = System.IO.Path.Combine(folderInfo.Parent.Name, folderInfo.Name);
                 var reportFiles = Directory.GetFiles(this.FolderPath, "*", SearchOption.AllDirectories);
                 // Scans all nested subfolders. If GetFiles throws, Files keeps its old value and
                 // the error is returned.
