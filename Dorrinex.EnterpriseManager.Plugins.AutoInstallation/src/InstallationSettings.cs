@@ -9,15 +9,15 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
         public string InstallDir { get; private set; }
         public AdDeployIniData Addeploy { get; private set; }
         public LicenceInfo Licence { get; private set; }
-        public SetupCfgData Scheduler { get; private set; }
+        public SetupCfgData SetupCfg { get; private set; }
         public ISetupIniData ISetup { get; private set; }
 
-        public InstallationSettings(string installDir, AdDeployIniData addeploy, LicenceInfo licence, SetupCfgData scheduler, ISetupIniData isetup)
+        public InstallationSettings(string installDir, AdDeployIniData addeploy, LicenceInfo licence, SetupCfgData setupCfg, ISetupIniData isetup)
         {
             InstallDir = installDir;
             Addeploy = addeploy;
             Licence = licence;
-            Scheduler = scheduler;
+            SetupCfg = setupCfg;
             ISetup = isetup;
         }
     }

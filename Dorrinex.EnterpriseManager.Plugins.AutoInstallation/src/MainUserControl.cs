@@ -37,13 +37,13 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
             string dir = textEditSource.Text;
             Settings = new InstallationSettings(dir, new AdDeployIniData(Path.Combine(dir, "config"), GuiMode), new LicenceInfo(), new SetupCfgData(dir, GuiMode), new ISetupIniData(dir));
 
-            textEditSchedulerName.Text = Settings.Scheduler.SchedulerName;
-            textEditSchedulerPort.Text = Settings.Scheduler.SchedulerPort;
-            textEditWikiHost.Text = Settings.Scheduler.WikiHost;
-            textEditWikiPort.Text = Settings.Scheduler.WikiPort;
-            textEditSdnHost.Text = Settings.Scheduler.SdnHost;
-            textEditSdnPort.Text = Settings.Scheduler.SdnPort;
-            checkEditInstallLocal.Checked = Settings.Scheduler.InstallLocal;
+            textEditSchedulerName.Text = Settings.SetupCfg.SchedulerName;
+            textEditSchedulerPort.Text = Settings.SetupCfg.SchedulerPort;
+            textEditWikiHost.Text = Settings.SetupCfg.WikiHost;
+            textEditWikiPort.Text = Settings.SetupCfg.WikiPort;
+            textEditSdnHost.Text = Settings.SetupCfg.SdnHost;
+            textEditSdnPort.Text = Settings.SetupCfg.SdnPort;
+            checkEditInstallLocal.Checked = Settings.SetupCfg.InstallLocal;
             textEditDeploymentFolder.Text = Settings.Addeploy.DeploymentFolder;
             textEditMasterFolder.Text = Settings.Addeploy.MasterFolder;
             checkEditDeploymentActivated.Checked = Settings.Addeploy.DeploymentActivated;
@@ -63,13 +63,13 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
             {
                 return labelControlErgebnis.Text = "Bitte einen Zielordner angeben.";
             }
-            Settings.Scheduler.SchedulerName = textEditSchedulerName.Text;
-            Settings.Scheduler.SchedulerPort = textEditSchedulerPort.Text;
-            Settings.Scheduler.WikiHost = textEditWikiHost.Text;
-            Settings.Scheduler.WikiPort = textEditWikiPort.Text;
-            Settings.Scheduler.SdnHost = textEditSdnHost.Text;
-            Settings.Scheduler.SdnPort = textEditSdnPort.Text;
-            Settings.Scheduler.InstallLocal = checkEditInstallLocal.Checked;
+            Settings.SetupCfg.SchedulerName = textEditSchedulerName.Text;
+            Settings.SetupCfg.SchedulerPort = textEditSchedulerPort.Text;
+            Settings.SetupCfg.WikiHost = textEditWikiHost.Text;
+            Settings.SetupCfg.WikiPort = textEditWikiPort.Text;
+            Settings.SetupCfg.SdnHost = textEditSdnHost.Text;
+            Settings.SetupCfg.SdnPort = textEditSdnPort.Text;
+            Settings.SetupCfg.InstallLocal = checkEditInstallLocal.Checked;
             Settings.Addeploy.DeploymentFolder = textEditDeploymentFolder.Text;
             Settings.Addeploy.MasterFolder = textEditMasterFolder.Text;
             Settings.Addeploy.DeploymentActivated = checkEditDeploymentActivated.Checked;
@@ -80,7 +80,7 @@ namespace Dorrinex.EnterpriseManager.Plugins.AutoInstallation
             var errors = new[]
             {
                 Settings.Addeploy.SaveFile(Path.Combine(target, "config"), Settings.InstallDir),
-                Settings.Scheduler.SaveFile(target),
+                Settings.SetupCfg.SaveFile(target),
                 Settings.ISetup.SaveFile(target)
             }.Where(e => !string.IsNullOrEmpty(e)).ToArray();
             return labelControlErgebnis.Text = errors.Length == 0 ? "Die Einstellungen wurden gespeichert." : string.Join(Environment.NewLine, errors);
